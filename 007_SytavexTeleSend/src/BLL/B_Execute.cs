@@ -1,0 +1,24 @@
+using Sytavex.TeleSend.Model;
+namespace Sytavex.TeleSend.BLL
+{
+	/// <summary>
+	///B_Execute
+	/// </summary>
+	public class B_Execute
+	{
+		private readonly Sytavex.TeleSend.DAL.IExecute dal=Sytavex.TeleSend.DAL.DataAccess.CreateExecute();
+		public B_Execute()
+		{}
+		#region  BasicMethod
+
+		/// <summary>
+		/// 增加一条数据
+		/// </summary>
+		public void Add(Sytavex.TeleSend.Model.M_Execute model)
+		{
+			dal.Add(model);
+		}
+
+		#endregion  BasicMethod
+	}
+}

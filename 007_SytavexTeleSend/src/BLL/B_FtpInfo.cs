@@ -1,0 +1,73 @@
+using System.Data;
+using Sytavex.TeleSend.Model;
+namespace Sytavex.TeleSend.BLL
+{
+	/// <summary>
+	///B_FtpInfo
+	/// </summary>
+	public class B_FtpInfo
+	{
+		private readonly Sytavex.TeleSend.DAL.IFtpInfo dal=Sytavex.TeleSend.DAL.DataAccess.CreateFtpInfo();
+		public B_FtpInfo()
+		{}
+		#region  BasicMethod
+
+		/// <summary>
+		/// 增加一条数据
+		/// </summary>
+		public void Add(Sytavex.TeleSend.Model.M_FtpInfo model)
+		{
+			dal.Add(model);
+		}
+		/// <summary>
+		/// 删除数据
+		/// </summary>
+		public void Delete(int Id)
+		{
+			dal.Delete(Id);
+		}
+		/// <summary>
+		/// 是否存在该记录
+		/// </summary>
+		public bool Exists(string ip)
+		{
+			return dal.Exists(ip);
+		}
+
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public DataTable GetList()
+		{
+			return dal.GetList();
+		}
+
+		/// <summary>
+		/// 分页获取数据列表
+		/// </summary>
+		public DataTable GetList(int pageIndex, int pageSize, out int recordCount)
+		{
+			return dal.GetList(pageIndex, pageSize, out recordCount);
+		}
+
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		public Sytavex.TeleSend.Model.M_FtpInfo GetModel(int Id)
+		{
+			
+			return dal.GetModel(Id);
+		}
+
+
+		/// <summary>
+		/// 更新一条数据
+		/// </summary>
+		public void Update(Sytavex.TeleSend.Model.M_FtpInfo model)
+		{
+			dal.Update(model);
+		}
+
+		#endregion  BasicMethod
+	}
+}
