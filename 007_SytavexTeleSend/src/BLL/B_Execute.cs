@@ -19,6 +19,22 @@ namespace Sytavex.TeleSend.BLL
 			dal.Add(model);
 		}
 
+		/// <summary>
+		/// 获得待执行列表
+		/// </summary>
+		public System.Data.DataTable GetList()
+		{
+			return dal.GetList();
+		}
+
+		/// <summary>
+		/// 删除一条数据
+		/// </summary>
+		public void Delete(int Id)
+		{
+			dal.Delete(Id);
+		}
+
 		#endregion  BasicMethod
 	}
 }

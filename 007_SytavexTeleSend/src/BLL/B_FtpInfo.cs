@@ -45,9 +45,9 @@ namespace Sytavex.TeleSend.BLL
 		/// <summary>
 		/// 分页获取数据列表
 		/// </summary>
-		public DataTable GetList(int pageIndex, int pageSize, out int recordCount)
+		public DataTable GetList(int pageIndex, int pageSize, ref int recordCount)
 		{
-			return dal.GetList(pageIndex, pageSize, out recordCount);
+			return dal.GetList(pageIndex, pageSize, ref recordCount);
 		}
 
 		/// <summary>

@@ -15,6 +15,22 @@ namespace Sytavex.TeleSend.BLL
         private DAL.IMonitor dal = DAL.DataAccess.CreateMonitor();
 
         /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        public void Add(Model.M_Monitor model)
+        {
+            dal.Add(model);
+        }
+
+        /// <summary>
+        /// 删除一个任务的监控记录
+        /// </summary>
+        public void Delete(int taskType, int taskId)
+        {
+            dal.Delete(taskType, taskId);
+        }
+
+        /// <summary>
         /// 获得数据列表
         /// </summary>
         public DataTable GetList(int pageIndex, int pageSize, ref int recordCount)

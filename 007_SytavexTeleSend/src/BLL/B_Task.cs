@@ -34,6 +34,14 @@ namespace Sytavex.TeleSend.BLL
         }
 
         /// <summary>
+        /// 更新任务状态为已执行
+        /// </summary>
+        public bool UpdateState(int id)
+        {
+            return dal.UpdateState(id);
+        }
+
+        /// <summary>
         /// 删除一条数据
         /// </summary>
         public void Delete(int id)

@@ -16,6 +16,14 @@ namespace Sytavex.TeleSend.BLL
         #region  BasicMethod
 
         /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        public void Add(Model.M_TaskLog model)
+        {
+            dal.Add(model);
+        }
+
+        /// <summary>
         /// 删除一条数据
         /// </summary>
         public void Delete()

@@ -10,5 +10,15 @@ namespace Sytavex.TeleSend.DAL
         /// Add is the only member; this contract gives no way to read or remove execution records.
         /// </summary>
         void Add(M_Execute model);
+
+        /// <summary>
+        /// 获得待执行列表
+        /// </summary>
+        System.Data.DataTable GetList();
+
+        /// <summary>
+        /// 删除一条数据
+        /// </summary>
+        void Delete(int Id);
     }
 }

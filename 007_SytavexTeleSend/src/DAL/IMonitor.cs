@@ -10,6 +10,16 @@ namespace Sytavex.TeleSend.DAL
     {
         #region  BasicMethod
         /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        void Add(M_Monitor model);
+
+        /// <summary>
+        /// 删除一个任务的监控记录
+        /// </summary>
+        void Delete(int taskType, int taskId);
+
+        /// <summary>
         /// 获得数据列表
         /// </summary>
         DataTable GetList(int pageIndex, int pageSize, ref int recordCount);

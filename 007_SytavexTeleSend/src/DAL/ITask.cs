@@ -22,6 +22,11 @@ namespace Sytavex.TeleSend.DAL
 
 
         /// <summary>
+        /// 更新任务状态为已执行
+        /// </summary>
+        bool UpdateState(int id);
+
+        /// <summary>
         /// 删除一条数据
         /// </summary>
         void Delete(int id);

@@ -9,6 +9,11 @@ namespace Sytavex.TeleSend.DAL
     {
         #region  BasicMethod
         /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        void Add(M_TaskLog model);
+
+        /// <summary>
         /// 删除一条数据
         /// </summary>
         void Delete();

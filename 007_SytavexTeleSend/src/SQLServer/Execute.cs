@@ -24,5 +24,20 @@ namespace Sytavex.TeleSend.SQLServer
 			parameters[3].Value = model.State;
 			SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "proc_Execute_Add", parameters);
 		}
+
+		public DataTable GetList()
+		{
+			return SqlHelper.ExecuteDataTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "proc_Execute_GetList", null);
+		}
+
+		public void Delete(int Id)
+		{
+			SqlParameter[] parameters = new SqlParameter[1]
+			{
+				new SqlParameter("@Id", SqlDbType.Int, 4)
+			};
+			parameters[0].Value = Id;
+			SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "proc_Execute_Delete", parameters);
+		}
 	}
 }

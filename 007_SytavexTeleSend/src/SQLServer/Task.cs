@@ -39,6 +39,17 @@ namespace Sytavex.TeleSend.SQLServer
 			return SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "proc_M_Task_Add",parameters)>0;
 		}
 		/// <summary>
+		/// 更新任务状态为已执行
+		/// </summary>
+		public bool UpdateState(int id)
+		{
+			SqlParameter[] parameters = {
+					new SqlParameter("@id", SqlDbType.Int)			};
+			parameters[0].Value = id;
+
+			return SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "proc_M_Task_UpdateState",parameters) > 0;
+		}
+		/// <summary>
 		/// 删除一条数据
 		/// </summary>
 		public void Delete(int id)
@@ -54,7 +65,7 @@ namespace Sytavex.TeleSend.SQLServer
 		/// <summary>
 		/// 分页获取数据列表
 		/// </summary>
-		public DataTable GetList(int pageIndex, int pageSize, out int recordCount)
+		public DataTable GetList(int pageIndex, int pageSize, ref int recordCount)
 		{
 			SqlParameter[] parameters = {
 					new SqlParameter("@page", SqlDbType.Int),

@@ -14,6 +14,19 @@ namespace Sytavex.TeleSend.SQLServer
 		{}
 
 		/// <summary>
+		/// 增加一条数据
+		/// </summary>
+		public void Add(Sytavex.TeleSend.Model.M_TaskLog model)
+		{
+			SqlParameter[] parameters = {
+					new SqlParameter("@executeevent", SqlDbType.NVarChar),
+					new SqlParameter("@executetime", SqlDbType.DateTime)};
+			parameters[0].Value = model.ExecuteEvent;
+			parameters[1].Value = model.ExecuteTime;
+
+			SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "proc_M_TaskLog_Add",parameters);
+		}
+		/// <summary>
 		/// 删除数据
 		/// </summary>
 		public void Delete()
@@ -23,7 +36,7 @@ namespace Sytavex.TeleSend.SQLServer
 		/// <summary>
 		/// 分页获取数据列表
 		/// </summary>
-		public DataTable GetList(int pageIndex, int pageSize, out int recordCount)
+		public DataTable GetList(int pageIndex, int pageSize, ref int recordCount)
 		{
 			SqlParameter[] parameters = {
 					new SqlParameter("@page", SqlDbType.Int),
