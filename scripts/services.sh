@@ -11,9 +11,9 @@ if ! dpkg -s $PACKAGES >/dev/null 2>&1; then
 fi
 
 # MariaDB; --reset (the test command) starts from empty databases
-if ! mysqladmin ping --silent 2>/dev/null; then
+if ! mysqladmin ping --silent >/dev/null 2>&1; then
   (service mariadb start || (mysqld_safe >/dev/null 2>&1 &)) >/dev/null 2>&1
-  for i in $(seq 1 30); do mysqladmin ping --silent 2>/dev/null && break; sleep 1; done
+  for i in $(seq 1 30); do mysqladmin ping --silent >/dev/null 2>&1 && break; sleep 1; done
 fi
 if [ "${1:-}" = "--reset" ]; then
   mysql -uroot -e "DROP DATABASE IF EXISTS sytavex"
@@ -38,5 +38,5 @@ for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/14330) 2>/dev/null && break
 # FTP server on 127.0.0.1:2121, user sytavex, folder /tmp/sytavex-ftp
 mkdir -p /tmp/sytavex-ftp
 pkill -f 'pyftpdlib -i 127.0.0.1 -p 2121' || true
-nohup python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -u sytavex -P sytavex -d /tmp/sytavex-ftp -w >/tmp/ftp.log 2>&1 &
+nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -u sytavex -P sytavex -d /tmp/sytavex-ftp -w >/tmp/ftp.log 2>&1 &
 for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/2121) 2>/dev/null && break; sleep 1; done
