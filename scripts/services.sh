@@ -16,7 +16,7 @@ if ! mysqladmin ping --silent >/dev/null 2>&1; then
   for i in $(seq 1 30); do mysqladmin ping --silent >/dev/null 2>&1 && break; sleep 1; done
 fi
 if [ "${1:-}" = "--reset" ]; then
-  mysql -uroot -e "DROP DATABASE IF EXISTS sytavex"
+  mysql -uroot -e "DROP DATABASE IF EXISTS sytavex; DROP DATABASE IF EXISTS sytavex_site; DROP DATABASE IF EXISTS sytavex_bbs"
 fi
 mysql -uroot <<'SQL'
 CREATE USER IF NOT EXISTS 'sytavex'@'127.0.0.1' IDENTIFIED BY 'sytavex';
@@ -24,9 +24,17 @@ CREATE USER IF NOT EXISTS 'sytavex'@'localhost' IDENTIFIED BY 'sytavex';
 GRANT ALL PRIVILEGES ON *.* TO 'sytavex'@'127.0.0.1';
 GRANT ALL PRIVILEGES ON *.* TO 'sytavex'@'localhost';
 CREATE DATABASE IF NOT EXISTS sytavex CHARACTER SET utf8mb4;
+CREATE DATABASE IF NOT EXISTS sytavex_site CHARACTER SET utf8mb4;
+CREATE DATABASE IF NOT EXISTS sytavex_bbs CHARACTER SET utf8mb4;
 SQL
+# sytavex: the host site (CMS and transfer tasks); sytavex_site: a sub-site's own database, made by
+# the same scripts; sytavex_bbs: the forum's database (db/bbs).
 for f in db/*.sql; do
   mysql -uroot sytavex < "$f"
+  mysql -uroot sytavex_site < "$f"
+done
+for f in db/bbs/*.sql; do
+  if [ -e "$f" ]; then mysql -uroot sytavex_bbs < "$f"; fi
 done
 
 # SQL Server stand-in on 127.0.0.1:14330
