@@ -52,6 +52,43 @@ namespace Sytavex.Conn.SQLServer
 		}
 
 		/// <summary>
+		/// 执行命令，返回第一行第一列
+		/// </summary>
+		public static object ExecuteScalar(string connectionString, CommandType cmdType, string cmdText, params SqlParameter[] commandParameters)
+		{
+			using (SqlConnection conn = new SqlConnection(connectionString))
+			{
+				SqlCommand cmd = PrepareCommand(conn, cmdType, cmdText, commandParameters);
+				object val = cmd.ExecuteScalar();
+				cmd.Parameters.Clear();
+				return val;
+			}
+		}
+
+		/// <summary>
+		/// 执行命令，返回所有结果集
+		/// </summary>
+		public static DataSet ExecuteDataSet(string connectionString, CommandType cmdType, string cmdText, params SqlParameter[] commandParameters)
+		{
+			using (SqlConnection conn = new SqlConnection(connectionString))
+			{
+				SqlCommand cmd = PrepareCommand(conn, cmdType, cmdText, commandParameters);
+				DataSet ds = new DataSet();
+				new SqlDataAdapter(cmd).Fill(ds);
+				cmd.Parameters.Clear();
+				return ds;
+			}
+		}
+
+		/// <summary>
+		/// 同ExecuteDataSet
+		/// </summary>
+		public static DataSet ExecuteDataset(string connectionString, CommandType cmdType, string cmdText, params SqlParameter[] commandParameters)
+		{
+			return ExecuteDataSet(connectionString, cmdType, cmdText, commandParameters);
+		}
+
+		/// <summary>
 		/// 打开连接并准备命令
 		/// </summary>
 		protected static SqlCommand PrepareCommand(SqlConnection conn, CommandType cmdType, string cmdText, SqlParameter[] commandParameters)

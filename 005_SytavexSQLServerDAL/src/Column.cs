@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using SytaVex.Common;
+using Sytavex.Common;
 using Sytavex.Conn.SqlHelperHost;
 using Sytavex.Conn.SqlHelperSubSite;
 

@@ -4,6 +4,8 @@ using Sytavex.Model;
 using Sytavex.DALFactory;
 using Sytavex.Common;
 using Sytavex.Conn;
+using SqlHelperHost = Sytavex.Conn.SqlHelperHost;
+using SqlHelperSubSite = Sytavex.Conn.SqlHelperSubSite;
 using System.Web;
 
 namespace Sytavex.SQLServerDAL

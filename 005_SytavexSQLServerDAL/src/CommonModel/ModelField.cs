@@ -5,6 +5,8 @@ using Sytavex.Common;
 using System.Data;
 using System.Data.SqlClient;
 using Sytavex.Conn;
+using SqlHelperHost = Sytavex.Conn.SqlHelperHost;
+using SqlHelperSubSite = Sytavex.Conn.SqlHelperSubSite;
 
 namespace Sytavex.SQLServerDAL.CommonModel
 {

@@ -1,0 +1,11 @@
+/// <summary>
+/// Hidden strings of CommonModel/CustomFormField.cs (parameter and procedure names): not decoded here.
+/// Every call gives an empty string, so those calls fail where the name is used.
+/// </summary>
+internal class a
+{
+    internal static string f(string s)
+    {
+        return string.Empty;
+    }
+}
