@@ -22,7 +22,7 @@ namespace Sytavex.SQLServerDAL
         {
             M_Ad Da_model = new M_Ad();
             Da_model.AdId = AdId;
-            Da_model.EndTime = DateTime.Now;
+            Da_model.PubDate = DateTime.Now;
             this.ExcuteSet(3, Da_model);
         }
 

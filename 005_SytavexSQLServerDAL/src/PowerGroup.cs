@@ -30,9 +30,11 @@ namespace Sytavex.SQLServerDAL
         public void Del(int PowerId)
         {
             SqlParameter[] parameters = new SqlParameter[] { 
-                new SqlParameter("@SQLString",SqlDbType.Int)
+                new SqlParameter("@SQLString",SqlDbType.Int),
+                new SqlParameter("@PowerId",SqlDbType.Int)
             };
             parameters[0].Value = 4;
+            parameters[1].Value = PowerId;
             SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "PowerList", parameters);
         }
 
