@@ -572,7 +572,7 @@ namespace Sytavex.SQLServerDAL
             parameters[0].Value = tableName;
             parameters[1].Value = preWhe;
             parameters[2].Value = dateStr;
-            return StringHelper.ToInt32(SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "sp_DZ_GetPropertyCount", parameters).Rows[0][""].ToString());
+            return StringHelper.ToInt32(SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "sp_DZ_GetPropertyCount", parameters).Rows[0][0].ToString());
         }
 
         /// <summary>

@@ -74,7 +74,7 @@ namespace Sytavex.SQLServerDAL
                 SqlParameter[] parameters = new SqlParameter[dt.Columns.Count];
                 for (i = 0; i < dt.Columns.Count; i++)
                 {
-                    parameters[i] = new SqlParameter("@p" + i, dt.Columns[i].ColumnName.ToString().Trim());
+                    parameters[i] = new SqlParameter("@p" + i, dt.Rows[0][i]);
                 }
                 int rows = TypeConverter.StrToInt(SqlHelperHost.ExecuteScalar(SqlHelperHost.ConnectionStringCms, CommandType.Text, strSql.ToString(), parameters));
                 HttpContext.Current.Cache.Remove(dt.TableName + "_ds");
@@ -218,7 +218,7 @@ namespace Sytavex.SQLServerDAL
                 for (i = 0; i < dt.Columns.Count; i++)
                 {
                     string paramName = dt.Columns[i].ColumnName.ToLower().Trim() == "id" ? "@ID" : "@p" + i;
-                    parameters[i] = new SqlParameter(paramName, dt.Columns[i].ColumnName.ToString().Trim());
+                    parameters[i] = new SqlParameter(paramName, dt.Rows[0][i]);
                 }
                 SqlHelperHost.ExecuteNonQuery(SqlHelperHost.ConnectionStringCms, CommandType.Text, SbSql.ToString(), parameters);
                 HttpContext.Current.Cache.Remove(dt.TableName + "_ds");

@@ -211,6 +211,28 @@ namespace SqlServerStub
         {
             sql = Regex.Replace(sql, @"@@IDENTITY\b", "LAST_INSERT_ID()", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bgetdate\s*\(\s*\)", "now()", RegexOptions.IgnoreCase);
+            // EXEC proc arg1, arg2 (the whole batch) -> CALL proc(arg1, arg2)
+            sql = Regex.Replace(sql, @"^\s*EXEC(?:UTE)?\s+([^\s;(]+)\s*([^;]*?)\s*;?\s*$", "CALL $1($2)", RegexOptions.IgnoreCase);
+            // OBJECT_ID(x) -> non-NULL when table x exists
+            sql = Regex.Replace(sql, @"\bOBJECT_ID\s*\(\s*([^()]+?)\s*\)", "(SELECT MAX(1) FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = $1)", RegexOptions.IgnoreCase);
+            // IN (SELECT TOP n ...) -> IN (SELECT * FROM (SELECT ... LIMIT n) AS _top)
+            for (Match inTop; (inTop = Regex.Match(sql, @"\bIN\s*\(\s*SELECT\s+TOP\s+(\d+)\s+", RegexOptions.IgnoreCase)).Success; )
+            {
+                int end = inTop.Index + inTop.Length, depth = 1;
+                for (; end < sql.Length && depth > 0; end++)
+                    depth += sql[end] == '(' ? 1 : sql[end] == ')' ? -1 : 0;
+                string inner = sql.Substring(inTop.Index + inTop.Length, end - 1 - inTop.Index - inTop.Length);
+                sql = sql.Substring(0, inTop.Index) + "IN (SELECT * FROM (SELECT " + inner + " LIMIT " + inTop.Groups[1].Value + ") AS _top)" + sql.Substring(end);
+            }
+            // SELECT TOP n ... UNION [ALL] SELECT TOP n ... [ORDER BY ...] -> (SELECT ... LIMIT n) UNION (...) [ORDER BY ...]
+            if (Regex.IsMatch(sql, @"\bUNION\b[\s\S]*\bSELECT\s+(DISTINCT\s+)?TOP\b", RegexOptions.IgnoreCase))
+            {
+                var order = Regex.Match(sql, @"\sORDER\s+BY\s[^()]*$", RegexOptions.IgnoreCase);
+                string[] parts = Regex.Split(order.Success ? sql.Substring(0, order.Index) : sql, @"(\bUNION(?:\s+ALL)?\b)", RegexOptions.IgnoreCase);
+                for (int i = 0; i < parts.Length; i += 2)
+                    parts[i] = "(" + Translate(parts[i]) + ")";
+                return string.Concat(parts) + (order.Success ? order.Value : "");
+            }
             // SELECT [DISTINCT] TOP n ... (one statement) -> SELECT [DISTINCT] ... LIMIT n
             var top = Regex.Match(sql, @"^\s*SELECT\s+(DISTINCT\s+)?TOP\s*(\(\s*(\d+)\s*\)|(\d+))\s+", RegexOptions.IgnoreCase);
             if (top.Success)
