@@ -109,7 +109,7 @@ namespace NetCheck {
 		LoginAdminModel = AdminBll.GetLoginModel();
 		AdminModel = AdminBll.GetModel(LoginAdminModel.UserId);
 		this.litUserName.Text = AdminModel.UserName;
-		AdminGroupModel = AdminGroupBll.Show(AdminModel.GroupId);
+		AdminGroupModel = AdminGroupBll.Show(AdminModel.GroupID);
 		this.litGroupName.Text = AdminGroupModel.PowerName;
 		
 		string date = DateTime.Now.ToString(StringCipher.Decode(""));
