@@ -134,26 +134,24 @@ BEGIN
   UPDATE Admin a SET a.LoginDate = LoginDate, a.LoginCount = LoginCount, a.LoginIP = LoginIP WHERE a.LoginName = LoginName;
 END //
 
--- PowerGroup: one procedure, @SQLString picks the job (1 list, 2 add or, with @PowerId, show,
--- 3 update by name, 4 delete, 6 power column names, 7 power columns, 8 power group names)
+-- PowerGroup: one procedure, @SQLString picks the job (1 list, 2 add, 3 update by name, 4 delete,
+-- 5 show, 6 power column names, 7 power columns, 8 power group names)
 CREATE OR REPLACE PROCEDURE PowerList(SQLString INT, PowerId INT, Name NVARCHAR(50), News TEXT, Infor TEXT, Article TEXT, AddUser NVARCHAR(50), AddTime DATETIME, IsLook INT, IsAuditing INT, Temp TEXT, Tool TEXT, Special TEXT, PowerAuditing TEXT)
 BEGIN
   CASE SQLString
     WHEN 1 THEN
       SELECT p.PowerId, p.Name, p.AddUser, p.AddTime, p.IsLook, p.IsAuditing FROM PowerGroup p ORDER BY p.PowerId;
     WHEN 2 THEN
-      IF PowerId IS NULL THEN
-        INSERT INTO PowerGroup (Name, News, Infor, Article, AddUser, AddTime, IsLook, Temp, Tool, Special, PowerAuding)
-        VALUES (Name, News, Infor, Article, AddUser, AddTime, IsLook, Temp, Tool, Special, PowerAuditing);
-      ELSE
-        SELECT p.* FROM PowerGroup p WHERE p.PowerId = PowerId;
-      END IF;
+      INSERT INTO PowerGroup (Name, News, Infor, Article, AddUser, AddTime, IsLook, Temp, Tool, Special, PowerAuding)
+      VALUES (Name, News, Infor, Article, AddUser, AddTime, IsLook, Temp, Tool, Special, PowerAuditing);
     WHEN 3 THEN
       UPDATE PowerGroup p SET p.News = News, p.Infor = Infor, p.Article = Article, p.AddUser = AddUser, p.AddTime = AddTime,
         p.IsLook = IsLook, p.IsAuditing = IsAuditing, p.Temp = Temp, p.Tool = Tool, p.Special = Special, p.PowerAuding = PowerAuditing
       WHERE p.Name = Name;
     WHEN 4 THEN
       DELETE FROM PowerGroup WHERE PowerGroup.PowerId = PowerId;
+    WHEN 5 THEN
+      SELECT p.* FROM PowerGroup p WHERE p.PowerId = PowerId;
     WHEN 6 THEN
       SELECT c.Id, c.ColumnName FROM PowerColumn c ORDER BY c.Id;
     WHEN 7 THEN

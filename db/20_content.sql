@@ -399,12 +399,13 @@ END //
 CREATE OR REPLACE PROCEDURE Cms_SpecialUpd(sid INT, chid INT, parentid INT, sname NVARCHAR(30), stempfile NVARCHAR(100),
   sfilepath NVARCHAR(200), sissystem BIT, sislock BIT, screatetime DATETIME, skeyword NVARCHAR(200), sdescript NVARCHAR(200),
   sheadernews NVARCHAR(200), sisshowarticle INT, s_content LONGTEXT, sspictureurl NVARCHAR(200), sformlocal VARCHAR(50),
-  sformlocalurl NVARCHAR(200))
+  sformlocalurl NVARCHAR(200), sorder NVARCHAR(20), sishtml BIT)
 BEGIN
   UPDATE Special t SET t.SChId = chid, t.SParentId = IFNULL(parentid, 0), t.SName = sname, t.STempFile = stempfile,
     t.SFilePath = sfilepath, t.SIsSystem = sissystem, t.SIsLock = sislock, t.SCreateTime = screatetime,
     t.SKeyWord = skeyword, t.SDescript = sdescript, t.SHeadernews = sheadernews, t.SIsShowarticle = sisshowarticle,
-    t.SContent = s_content, t.SPictureUrl = sspictureurl, t.SFormLocal = sformlocal, t.SFormLocalUrl = sformlocalurl
+    t.SContent = s_content, t.SPictureUrl = sspictureurl, t.SFormLocal = sformlocal, t.SFormLocalUrl = sformlocalurl,
+    t.SOrder = sorder, t.SIsHtml = sishtml
   WHERE t.ID = sid;
 END //
 
@@ -477,9 +478,9 @@ BEGIN
   SELECT * FROM Channel WHERE isDeleted = 0 ORDER BY chId;
 END //
 
-CREATE OR REPLACE PROCEDURE proc_Channel_GetAllBySite()
+CREATE OR REPLACE PROCEDURE proc_Channel_GetAllBySite(siteId INT)
 BEGIN
-  SELECT * FROM Channel WHERE isDeleted = 0 ORDER BY siteId, chId;
+  SELECT * FROM Channel t WHERE t.isDeleted = 0 AND t.siteId = siteId ORDER BY t.chId;
 END //
 
 -- a page of the channels that strWhere (a condition, may be empty) selects, then their count

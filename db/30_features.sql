@@ -238,16 +238,16 @@ BEGIN
 END //
 
 -- Notice (UserId is not used: the code sends fixed numbers there)
-CREATE OR REPLACE PROCEDURE QB_Notice_Insert(UserName NVARCHAR(100), Title TEXT, TypeId INT, Author NVARCHAR(100), DateAndTime DATETIME, UserId INT, Att NVARCHAR(500), AttSavePath DATETIME, AttSource INT)
+CREATE OR REPLACE PROCEDURE QB_Notice_Insert(UserName NVARCHAR(100), Title TEXT, TypeId INT, Author NVARCHAR(100), DateAndTime DATETIME, UserId INT, Att NVARCHAR(500), AttSavePath DATETIME, AttSource INT, Lm_Text TEXT)
 BEGIN
-  INSERT INTO Notice (UserName, Title, TypeId, Author, DateAndTime, UserId, FileName, AttSavePath, AttSource)
-  VALUES (UserName, Title, TypeId, Author, DateAndTime, UserId, Att, AttSavePath, AttSource);
+  INSERT INTO Notice (UserName, Title, TypeId, Author, DateAndTime, UserId, FileName, AttSavePath, AttSource, Lm_Text)
+  VALUES (UserName, Title, TypeId, Author, DateAndTime, UserId, Att, AttSavePath, AttSource, Lm_Text);
 END //
 
-CREATE OR REPLACE PROCEDURE QB_Notice_Update(NoticeId INT, UserName NVARCHAR(100), Title TEXT, TypeId INT, Author NVARCHAR(100), DateAndTime DATETIME, Userid INT, Att NVARCHAR(500), AttSavePath DATETIME, AttSource INT)
+CREATE OR REPLACE PROCEDURE QB_Notice_Update(NoticeId INT, UserName NVARCHAR(100), Title TEXT, TypeId INT, Author NVARCHAR(100), DateAndTime DATETIME, Userid INT, Att NVARCHAR(500), AttSavePath DATETIME, AttSource INT, Lm_Text TEXT)
 BEGIN
   UPDATE Notice t SET t.UserName = UserName, t.Title = Title, t.TypeId = TypeId, t.Author = Author, t.DateAndTime = DateAndTime, t.UserId = Userid,
-    t.FileName = Att, t.AttSavePath = AttSavePath, t.AttSource = AttSource
+    t.FileName = Att, t.AttSavePath = AttSavePath, t.AttSource = AttSource, t.Lm_Text = Lm_Text
   WHERE t.NoticeId = NoticeId;
 END //
 
@@ -326,18 +326,13 @@ BEGIN
   WHERE t.FeedBackId = FeedBackId;
 END //
 
--- WebMessage: runs the SQL text strSql; called without it (WebMessage.Insert) it adds a message
-CREATE OR REPLACE PROCEDURE proc_procResultSql(strSql TEXT, ReceiverId INT, Title NVARCHAR(200), SendId INT, SendName NVARCHAR(100), ReceiverName NVARCHAR(100), Content TEXT, ReplyId INT, Status INT, LifeId INT, DelStatus INT, ReadCount INT, Type INT, SendDate DATETIME, ReadDate DATETIME)
+-- WebMessage: runs the SQL text strSql
+CREATE OR REPLACE PROCEDURE proc_procResultSql(strSql TEXT)
 BEGIN
-  IF strSql IS NULL THEN
-    INSERT INTO Galretec_Web_Message (ReceiverId, Title, SendId, SendName, ReceiverName, Content, ReplyId, Status, LifeId, DelStatus, ReadCount, Type, SendDate, ReadDate)
-    VALUES (ReceiverId, Title, SendId, SendName, ReceiverName, Content, ReplyId, Status, LifeId, DelStatus, ReadCount, Type, SendDate, ReadDate);
-  ELSE
-    EXECUTE IMMEDIATE strSql;
-  END IF;
+  EXECUTE IMMEDIATE strSql;
 END //
 
-CREATE OR REPLACE PROCEDURE GetPageData(currPage INT, pageSize INT, WhereStr NVARCHAR(100))
+CREATE OR REPLACE PROCEDURE GetPageData(currPage INT, pageSize INT, WhereStr NVARCHAR(1000))
 BEGIN
   CALL proc_Features_Page('Galretec_Web_Message', WhereStr, 'WMId DESC', currPage, pageSize);
 END //

@@ -474,16 +474,12 @@ BEGIN
   SELECT num;
 END //
 
--- by @idStr (comma-separated ids; a single 0 row when none is queued) or one page of the queue
+-- by @idStr (comma-separated ids) or one page of the queue
 CREATE OR REPLACE PROCEDURE Proc_TempTable_GetList(idStr NVARCHAR(4000), pageIndex INT, pageSize INT, OUT recordCount INT)
 BEGIN
   DECLARE skip INT DEFAULT (pageIndex - 1) * pageSize;
   IF idStr IS NOT NULL THEN
-    IF EXISTS (SELECT 1 FROM TempTable t WHERE FIND_IN_SET(t.ID, REPLACE(idStr, ' ', ''))) THEN
-      SELECT t.* FROM TempTable t WHERE FIND_IN_SET(t.ID, REPLACE(idStr, ' ', '')) ORDER BY t.ID;
-    ELSE
-      SELECT 0 AS ID;
-    END IF;
+    SELECT t.* FROM TempTable t WHERE FIND_IN_SET(t.ID, REPLACE(idStr, ' ', '')) ORDER BY t.ID;
   ELSE
     SELECT COUNT(*) INTO recordCount FROM TempTable;
     SELECT t.* FROM TempTable t ORDER BY t.ID DESC LIMIT skip, pageSize;

@@ -55,6 +55,15 @@ BEGIN
   SELECT id;
 END //
 
+CREATE OR REPLACE PROCEDURE M_CMS_Content_Model_Update(ModelId INT, ModelName NVARCHAR(255), ModelDesc NVARCHAR(1000), TableName NVARCHAR(255),
+  UploadPath NVARCHAR(255), SpaceSize NVARCHAR(50), IsHtml BIT(1), ModelHtml BIT(1), OrderID INT, SiteId INT)
+BEGIN
+  UPDATE InfoModel m SET m.ModelName = ModelName, m.ModelDesc = ModelDesc, m.TableName = TableName, m.UploadPath = UploadPath,
+    m.SpaceSize = SpaceSize, m.IsHtml = IFNULL(IsHtml, 0), m.ModelHtml = IFNULL(ModelHtml, 0), m.OrderID = IFNULL(OrderID, 0),
+    m.SiteId = IFNULL(SiteId, 0)
+  WHERE m.ModelId = ModelId;
+END //
+
 -- the model and its fields
 CREATE OR REPLACE PROCEDURE M_CMS_Content_Model_Delete(ModelId INT)
 BEGIN
@@ -86,6 +95,16 @@ BEGIN
     SET valid = 0;
   END IF;
   SELECT valid;
+END //
+
+-- 1 when a column (of a channel) keeps its infos in the model's table
+CREATE OR REPLACE PROCEDURE M_CMS_Content_Model_CheckExistsChannel(ModelId INT)
+BEGIN
+  DECLARE used INT DEFAULT 0;
+  IF EXISTS (SELECT 1 FROM `Column` c JOIN InfoModel m ON c.ActionTable = m.TableName WHERE m.ModelId = ModelId) THEN
+    SET used = 1;
+  END IF;
+  SELECT used;
 END //
 
 -- 1 when no model uses that upload path yet

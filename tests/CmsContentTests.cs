@@ -176,6 +176,7 @@ namespace Sytavex.Tests
             Assert.Equal("top", special.SpecialCName);
             Assert.Equal("a & b", special.SDescript);
             Assert.Equal(chId, special.Chid);
+            Assert.False(special.IsSystem);
             DataRow child = dal.GetSpecialByParentId(id).Rows[0];
             Assert.Equal("child", child["SName"]);
             Assert.Equal(1, dal.GetAllSpecial().Select("ID = " + child["ID"])[0]["depth"]);
@@ -200,6 +201,12 @@ namespace Sytavex.Tests
             Assert.True(id > 0);
             Assert.Single(dal.GetAll().Select("chId = " + id));
             Assert.Single(dal.GetAll(0).Select("chId = " + id));
+            M_Channel other = NewChannel(name + "-site");
+            other.siteId = random.Next(100000000, 2000000000);
+            int otherId = dal.Add(other);
+            Assert.Empty(dal.GetAll(0).Select("chId = " + otherId));
+            Assert.Single(dal.GetAll(other.siteId).Rows);
+            dal.CompleteDelete(otherId);
 
             DataSet page = dal.GetList(10, 1, "chName = '" + name + "'");
             Assert.Single(page.Tables[0].Rows);
@@ -321,20 +328,22 @@ namespace Sytavex.Tests
             Assert.True(dal.Add(new M_Property { PropertyType = 11, PropertyTitle = "size", PropertyValue = "5", PropertyContent = "6", PropertyPrice = 7, FlagF = parent }));
             int id = Convert.ToInt32(dal.GetList(parent).Rows[0]["Id"]);
             Assert.Single(dal.GetList(parent + "," + (parent + 1)).Rows);
-            Assert.Single(dal.GetList(parent, "ß").Rows);
+            Assert.Single(dal.GetList(parent, "0").Rows);
             Assert.Single(dal.GetList(0, 0).Select("Id = " + id));
             Assert.Single(dal.GetAllSubProperty(id.ToString(), 0).Rows);
 
             M_Property model = dal.GetModel(id);
             Assert.Equal("question", model.PropertyTemplate);
             Assert.Equal(7, model.PropertyPrice);
-            Assert.Equal(6, model.City);
-            Assert.Equal(5, model.PropertyDwarea);
+            Assert.Equal("6", model.PropertyContent);
+            Assert.Equal("5", model.PropertyValue);
 
             Assert.True(dal.Update(new M_Property { Id = id, PropertyType = 1, PropertyTitle = "size", PropertyValue = "8", FlagF = parent }));
-            Assert.Equal(8, dal.GetModel(id).PropertyDwarea);
+            Assert.Equal("8", dal.GetModel(id).PropertyValue);
             dal.UpdatePropertyArea(id, 0, "9", 0);
-            Assert.Equal(9, dal.GetModel(id).PropertyDwarea);
+            Assert.Equal("8,9", dal.GetModel(id).PropertyValue);
+            dal.UpdatePropertyArea(id, 0, "8", 1);
+            Assert.Equal("9", dal.GetModel(id).PropertyValue);
 
             Assert.True(dal.Delete(id.ToString()));
             Assert.False(dal.Delete(id.ToString()));

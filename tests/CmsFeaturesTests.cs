@@ -29,6 +29,9 @@ namespace Sytavex.Tests
             string name = Unique("ad");
             dal.Add(new M_Ad { Name = name, Url = "http://a/", AdCategoryid = 3, Content = "c", PubDate = When, Weight = 5, CreateAdminId = 1 });
             int id = Id(dal.GetList(10, 1, "Name='" + name + "'").Tables[0], "AdId");
+            dal.Add(new M_Ad { Name = name, Url = "http://c/", AdCategoryid = 3, Content = "c", PubDate = When, Weight = 1, CreateAdminId = 1 });
+            Assert.Equal(id, Id(dal.GetList(1, 2, "Name='" + name + "'").Tables[0], "AdId"));
+            dal.Delete(Id(dal.GetList(1, 1, "Name='" + name + "'").Tables[0], "AdId"));
 
             M_Ad model = dal.GetModel(id);
             Assert.Equal(When, model.PubDate);
@@ -48,6 +51,9 @@ namespace Sytavex.Tests
             string name = Unique("adc");
             dal.Add(new M_AdCategory { Name = name, Islock = 1, Description = "d", ChancelType = 2, WidthHeigth = "100*50" });
             int id = Id(dal.GetList(10, 1, "Name='" + name + "'").Tables[0], "AdCategoryId");
+            dal.Add(new M_AdCategory { Name = name, Islock = 0, Description = "d", ChancelType = 1, WidthHeigth = "1*1" });
+            Assert.Equal(id, Id(dal.GetList(1, 2, "Name='" + name + "'").Tables[0], "AdCategoryId"));
+            dal.Delete(Id(dal.GetList(1, 1, "Name='" + name + "'").Tables[0], "AdCategoryId"));
 
             M_AdCategory model = dal.GetModel(id);
             Assert.Equal(2, model.ChancelType);
@@ -108,18 +114,22 @@ namespace Sytavex.Tests
             INotice dal = new Sytavex.SQLServerDAL.Notice();
             string text = Unique("notice");
             int type = new Random().Next(100000, int.MaxValue);
-            dal.Insert(new M_Notice { UserName = "admin", lm_Text = text, TypeId = type, Author = "a", DateAndTime = When, UserId = 1, Att = "f.txt", AttSavePath = When, AttSource = 0 });
+            dal.Insert(new M_Notice { UserName = "admin", Title = text, lm_Text = "body", TypeId = type, Author = "a", DateAndTime = When, UserId = 1, Att = "f.txt", AttSavePath = When, AttSource = 0 });
             int id = Id(dal.Manage(type), "NoticeId");
             Assert.Equal(id, Id(dal.GetList(1, 10, "TypeId=" + type).Tables[0], "NoticeId"));
             Assert.Equal(1, dal.GetTop(1).Rows.Count);
 
             M_Notice model = dal.Show(id);
             Assert.Equal(text, model.Title);
+            Assert.Equal("body", model.lm_Text);
             Assert.Equal("f.txt", model.Att);
             model.UserName = "editor";
+            model.lm_Text = "changed";
             model.DateAndTime = model.AttSavePath = When;
             dal.Update(model);
             Assert.Equal("editor", dal.Show(id).UserName);
+            Assert.Equal(text, dal.Show(id).Title);
+            Assert.Equal("changed", dal.Show(id).lm_Text);
 
             dal.UpdateIsState(id);
             Assert.Equal("true", dal.Show(id).IsState);
@@ -301,7 +311,7 @@ namespace Sytavex.Tests
         }
 
         [Fact]
-        public void CommonFindsDuplicatesAndAnswersFalseWhenTheCheckFails()
+        public void CommonFindsDuplicatesAndFailsWhenTheCheckFails()
         {
             ICommon dal = (ICommon)typeof(Sytavex.SQLServerDAL.Ad).Assembly.CreateInstance("Sytavex.SQLServerDAL.CmsCommon");
             string name = Unique("dup");
@@ -314,22 +324,22 @@ namespace Sytavex.Tests
             Assert.False(dal.CheckHas(name, "Opername", "Superior", id.ToString(), "id"));
             Assert.True(dal.CheckHas(name, "Opername", "Superior", (id + 1).ToString(), "id"));
 
-            Assert.False(dal.CheckHas(name, "Opername", "NoSuchTable"));
-            Assert.False(dal.CheckHas(name, "Opername", "NoSuchTable", "1", "id"));
+            Assert.Throws<SqlException>(() => dal.CheckHas(name, "Opername", "NoSuchTable"));
+            Assert.Throws<SqlException>(() => dal.CheckHas(name, "Opername", "NoSuchTable", "1", "id"));
             Assert.Throws<SqlException>(() => dal.CheckHas(name, "Opername", "NoSuchTable", (string)null));
             new Sytavex.SQLServerDAL.Superior().Delete(id);
         }
 
         [Fact]
-        public void BbsUserIsFoundAndGivenANewPassword()
+        public void BbsUserIsAddedFoundAndGivenANewPassword()
         {
             IBbs dal = new Sytavex.SQLServerDAL.Bbs();
             string name = Unique("bbs");
-            // AddDntUser's given INSERTs name one more column than they give values, so the member
-            // is made here as it would have made it.
-            Sytavex.Conn.SQLServerBbs.SqlHelperBbs.ExecuteNonQuery(Sytavex.Conn.SQLServerBbs.SqlHelperBbs.ConnectionStringCms, CommandType.Text,
-                "insert into bt_Members(DntUsername, DntPassword, UserGroupID) values (@n, 'pw1', @g)", new SqlParameter("@n", name), new SqlParameter("@g", dal.GetGroupId()));
-            Assert.NotNull(dal.GetBbsUser(name, "pw1"));
+            dal.AddDntUser(name, "pw1", name + "@x");
+            DataRow user = dal.GetBbsUser(name, "pw1");
+            Assert.Equal(name + "@x", user["Email"]);
+            Assert.Single(Sytavex.Conn.SQLServerBbs.SqlHelperBbs.ExecuteTable(Sytavex.Conn.SQLServerBbs.SqlHelperBbs.ConnectionStringCms, CommandType.Text,
+                "select Activation from bt_memberprofiles where UserID=@id", new SqlParameter("@id", user["UserID"])).Rows);
 
             dal.UpdateDntPassWord(name, "pw2");
             Assert.Null(dal.GetBbsUser(name, "pw1"));

@@ -20,11 +20,12 @@ namespace Sytavex.Tests
             return Guid.NewGuid().ToString("N").Substring(0, 9);
         }
 
-        static DataTable Names(params string[] names)
+        static DataTable Fields(params string[] namesAndValues)
         {
             DataTable dt = new DataTable();
             dt.Columns.Add("ChineseName");
-            foreach (string n in names) dt.Rows.Add(n);
+            dt.Columns.Add("FieldValue");
+            for (int i = 0; i < namesAndValues.Length; i += 2) dt.Rows.Add(namesAndValues[i], namesAndValues[i + 1]);
             return dt;
         }
 
@@ -47,10 +48,21 @@ namespace Sytavex.Tests
 
             models.AddTable(table, 3);
             Assert.False(models.CheckTableValidate(table));
-            int row = models.AddInfoModel(Names("Title"), table);
+            int row = models.AddInfoModel(Fields("Title", "first"), table);
             Assert.True(row > 0);
-            Assert.Equal(1, models.GetModelInfoCount(table, ""));
+            Assert.Equal(1, models.GetModelInfoCount(table, "Title = 'first'"));
             Assert.Equal(0, models.GetModelInfoCount(table, "Title = 'other'"));
+            models.UpdateInfoModel(Fields("Title", "second", "ID", row.ToString()), table);
+            Assert.Equal(1, models.GetModelInfoCount(table, "Title = 'second'"));
+
+            back.ModelName = "Renamed";
+            Assert.Equal(1, models.Update(back));
+            Assert.Equal("Renamed", models.GetModel(id).ModelName);
+            Assert.Single(models.GetList().Select("TableName = '" + table + "'"));
+            Assert.False(models.CheckExistsChannel(id));
+            Db.Run("INSERT INTO [Column] (ChannelID, ParentID, ColumnName, ActionTable) VALUES (0, 0, 'c', '" + table + "')");
+            Assert.True(models.CheckExistsChannel(id));
+            Db.Run("DELETE FROM [Column] WHERE ActionTable = '" + table + "'");
 
             models.UpdateModelHtml(id, "true");
             Assert.True(models.GetModel(id).ModelHtml);
@@ -78,6 +90,7 @@ namespace Sytavex.Tests
             Assert.Equal(1, back.IsSys);
             Assert.Equal(T, back.LastUpdateTime);
             Assert.True(back.IsShowAdd);
+            Assert.True(back.IsShowManage);
             Assert.Single(fields.GetSelectPropertyTrue(modelId).Rows);
 
             Assert.True(fields.IsNotField(table, "Colour"));
@@ -85,7 +98,7 @@ namespace Sytavex.Tests
             Assert.False(fields.IsNotField(table, "Colour"));
             Assert.Single(fields.GetUpdateColFieldOrder(modelId).Select("name = 'Colour'"));
             fields.UpdateFieldDefault(table, "Colour", "blue");
-            models.AddInfoModel(Names("Title"), table);
+            models.AddInfoModel(Fields("Title", "t"), table);
             Assert.Equal("blue", Db.Query("SELECT Colour FROM [" + table + "]").Rows[0][0]);
 
             back.FieldName = "Shade";

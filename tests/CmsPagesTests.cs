@@ -114,7 +114,9 @@ namespace Sytavex.Tests
             labels.Add(new M_LabelContent { Name = "site", LabelCategoryId = model, Content = "c" }, site);
             Assert.Single(labels.GetLabelList(site).Select("LabelCategoryId = " + model));
             Assert.Empty(labels.GetLabelList(0).Select("LabelCategoryId = " + model));
-            Assert.Null(labels.GetLabelList(-1));
+            int gone = sites.Add(new Sytavex.SubSite.Model.M_SubSite { Name = "g", EnName = "g" + Unique(), DbServer = db.DataSource, DbUid = db.UserID, DbPwd = db.Password, DbName = "sytavex_gone", AddTime = DateTime.Now });
+            Assert.Throws<SqlException>(() => labels.GetLabelList(gone));
+            sites.Delete(gone, Sytavex.Conn.SqlHelperHost.SqlHelperHost.ConnectionStringCms);
 
             db.InitialCatalog = "sytavex_site";
             Sytavex.Conn.SQLServer.SqlHelper.ExecuteNonQuery(db.ConnectionString, CommandType.Text, "DELETE FROM Style WHERE ID = " + id + "; DELETE FROM LabelContent WHERE LabelCategoryId = " + model);
@@ -163,9 +165,10 @@ namespace Sytavex.Tests
             dal.Update(model);
             Assert.Equal(2, dal.GetIdByCollection(id).State);
 
-            dal.CollectionData("Collection", "CollTitle,CollAuthor", title + "$data");
+            dal.CollectionData("Collection", "CollTitle,CollAuthor", title + "$a$b");
             DataRow[] rows = dal.GetList().Select("CollTitle = '" + title + "'");
             Assert.Equal(2, rows.Length);
+            Assert.Single(rows, r => r["CollAuthor"].ToString() == "a$b");
 
             foreach (DataRow r in rows) dal.Delete(Convert.ToInt32(r["Id"]));
             Assert.Null(dal.GetIdByCollection(id));
@@ -241,9 +244,9 @@ namespace Sytavex.Tests
             Assert.Equal("first", rows.Rows[0]["ModelName"]);
 
             DataTable change = new DataTable("info");
-            change.Columns.Add("ID");
             change.Columns.Add("ModelName");
-            change.Rows.Add(rows.Rows[0]["ID"], "second");
+            change.Columns.Add("ID");
+            change.Rows.Add("second", rows.Rows[0]["ID"]);
             Assert.Throws<NullReferenceException>(() => dal.UpdateInfoModel(change, "UserGroupInfoModel_" + table));
             Assert.Equal("second", Db.Query("SELECT ModelName FROM UserGroupInfoModel_" + table).Rows[0][0]);
             Db.Run("DROP TABLE UserGroupInfoModel_" + table);
@@ -325,6 +328,7 @@ namespace Sytavex.Tests
             const string two = T + "," + T;
             Assert.Equal(3, dal.GetSite_SpecialInfoCount(two, 0, special, ""));
             Assert.Equal(2, dal.GetSite_SpecialInfoCount(two, 2, special, ""));
+            Assert.Equal(2, dal.GetSite_SpecialInfoCount(two, 0, special, "2"));
             DataTable list = dal.GetSite_SpecialInfoList(two, 2, special, "", "InfoID DESC");
             Assert.Equal(2, list.Rows.Count);
             Assert.True(Id(list.Rows[0]) > Id(list.Rows[1]));

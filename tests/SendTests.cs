@@ -46,14 +46,16 @@ namespace Sytavex.Tests
         {
             Local("src/a.txt");
             Local("src/sub/b.txt");
+            Local("src/.hidden/c.txt");
             M_Task task = new M_Task { LocalDir = Path.Combine(Path.GetTempPath(), name, "src"), FtpIpAddress = address, FtpPort = 2121, FtpUserName = user, FtpUserPwd = password, FtpDir = name, TransmitMethod = "auto" };
 
             Assert.True(new FtpTask(task, 0, taskId).UpLoadDir());
 
             Assert.Equal("src/a.txt", File.ReadAllText(Path.Combine(ftpFolder, name, "src/a.txt")));
             Assert.Equal("src/sub/b.txt", File.ReadAllText(Path.Combine(ftpFolder, name, "src/sub/b.txt")));
+            Assert.Equal("src/.hidden/c.txt", File.ReadAllText(Path.Combine(ftpFolder, name, "src/.hidden/c.txt")));
             DataTable monitor = Monitor(taskId);
-            Assert.Equal(2, monitor.Rows.Count);
+            Assert.Equal(3, monitor.Rows.Count);
             foreach (DataRow row in monitor.Rows)
             {
                 Assert.Equal(1, Convert.ToInt32(row["State"]));
@@ -78,7 +80,7 @@ namespace Sytavex.Tests
         public void FailedUploadLeavesAFailedMonitorRowAndLog()
         {
             Ftp ftp = new Ftp(address, user, "wrong", 0, taskId, "auto");
-            ftp.UploadSingleFile(Local("two.txt"), name);
+            Assert.False(ftp.UploadSingleFile(Local("two.txt"), name));
 
             Assert.Equal(0, Convert.ToInt32(Monitor(taskId).Rows[0]["State"]));
             Assert.Equal(1, Logged("复制文件ftp://" + address + "/" + name + "/two.txt失败"));
@@ -110,6 +112,9 @@ namespace Sytavex.Tests
         {
             Ftp ftp = NewFtp();
             ftp.UploadSingleFile(Local("f.txt"), name + "/tree/sub");
+            ftp.UploadSingleFile(Local("my file.txt"), name + "/tree/sub");
+            ftp.UploadSingleFile(Local("README"), name + "/keep");
+            ftp.UploadSingleFile(Local("r.txt"), name + "/keep");
             ftp.UploadSingleFile(Local("g.txt"), name + "/tree");
             ftp.CreateServerDir(name + "/empty");
             ftp.UploadSingleFile(Local("h.txt"), name);
@@ -117,8 +122,11 @@ namespace Sytavex.Tests
             ftp.DeleteSerFile(name + "/h.txt");
             ftp.DeleteEmptyDir(name + "/empty");
             ftp.DeleteDirAndFile(name + "/tree");
+            // README has no '.', so it is taken for a folder and stays, and so does its folder
+            ftp.DeleteDirAndFile(name + "/keep");
 
-            Assert.Equal(new string[0], Directory.GetFileSystemEntries(Path.Combine(ftpFolder, name)));
+            Assert.Equal(new[] { Path.Combine(ftpFolder, name, "keep") }, Directory.GetFileSystemEntries(Path.Combine(ftpFolder, name)));
+            Assert.Equal(new[] { Path.Combine(ftpFolder, name, "keep", "README") }, Directory.GetFileSystemEntries(Path.Combine(ftpFolder, name, "keep")));
         }
 
         [Fact]
@@ -139,6 +147,7 @@ namespace Sytavex.Tests
             Assert.Equal(1, Convert.ToInt32(monitor.Rows[1]["TaskType"]));
 
             op.WriteFileContent(dir + "/e.txt", "hello");
+            Assert.Throws<DirectoryNotFoundException>(() => op.WriteFileContent(dir + "/none/e.txt", "hello"));
             Assert.Equal("hello", File.ReadAllText(dir + "/e.txt"));
             Assert.Equal(1, op.GetFileType(dir + "/e.txt"));
             Assert.Equal(8, op.GetSize(dir + "/e.txt"));

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Reflection;
+using System.Threading;
 using Sytavex.TeleSend.BLL;
 using Sytavex.TeleSend.Model;
 using Xunit;
@@ -104,6 +106,23 @@ namespace Sytavex.Tests
 
             bll.Delete(Convert.ToInt32(row["Id"]));
             Assert.Empty(bll.GetList().Select("TaskId = " + taskId));
+        }
+
+        [Fact]
+        public void DispatcherKeepsPollingAfterATickFails()
+        {
+            B_Execute bll = new B_Execute();
+            int taskId = new Random().Next(100000, 999999);
+            bll.Add(new M_Execute { TaskType = 1, TaskId = taskId, AddTime = DateTime.Now, State = true });
+            // no task has that id (and the queue's column names are hidden strings): every tick fails
+            System.Timers.Timer timer = (System.Timers.Timer)typeof(TaskDispatcher).GetField("timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(new TaskDispatcher());
+            Thread.Sleep(2500);
+            bool polling = timer.Enabled;
+            timer.Stop();
+            Thread.Sleep(300);
+            timer.Stop();
+            bll.Delete(Convert.ToInt32(bll.GetList().Select("TaskId = " + taskId)[0]["Id"]));
+            Assert.True(polling);
         }
 
         [Fact]

@@ -227,7 +227,8 @@ namespace Sytavex.Send
             catch
             {
                 // Any failure, including a missing folder, gives null, which callers treat as
-                // "nothing there".
+                // "nothing there"; the aborted request closes its response.
+                reqFTP.Abort();
                 return null;
             }
         }
@@ -252,7 +253,6 @@ namespace Sytavex.Send
         private string[] GetFileOrDir(string localDirPath)
         {
             string[] viDir = GetFilesDetailList(localDirPath);
-            string[] dirName = null;
             StringBuilder dir = new StringBuilder();
             string name = string.Empty;
             bool isFirst = true;
@@ -260,10 +260,8 @@ namespace Sytavex.Send
             {
                 for (int i = 0; i < viDir.Length; i++)
                 {
-                    // The last space-separated token is taken as the name, so a name that contains
-                    // spaces is cut down to its last word.
-                    dirName = viDir[i].Split(new char[] { ' ' });
-                    name = dirName[dirName.Length - 1].ToString();
+                    // The name list gives one whole name a line, spaces included.
+                    name = viDir[i];
                     // "." and ".." are dropped so the delete recursion never revisits the current
                     // or parent folder.
                     if (name != "." && name != ".." && name != "$RECYCLE.BIN")
@@ -326,10 +324,9 @@ namespace Sytavex.Send
                         DeleteFile(subDir + "/" + fileName);
                     }
                 }
-                // Lists the folder again after its contents are removed; once the listing comes
-                // back null, the else branch removes the folder itself. If an entry can never be
-                // deleted, this recursion never ends.
-                DeleteDirAndFile(serDirPath);
+                // The folder itself is removed once its contents are gone; if an entry could not be
+                // deleted, the folder stays.
+                DeleteDir(subDir);
             }
             else
             {
@@ -605,7 +602,7 @@ namespace Sytavex.Send
             foreach (FileSystemInfo fileSystemInfo in directoryInfo.GetFileSystemInfos())
             {
                 //如果是文件夹
-                if (fileSystemInfo.Attributes == FileAttributes.Directory)
+                if ((fileSystemInfo.Attributes & FileAttributes.Directory) == FileAttributes.Directory)
                 {
                     foldNameNew = dirPath + "\\" + fileSystemInfo.Name;
 
@@ -649,8 +646,7 @@ namespace Sytavex.Send
 
             byte[] buff = new byte[buffLength];
 
-            // Opened before the try block, so an error here skips the monitor and log records; if
-            // the upload fails, the stream is left open.
+            // Opened before the try block, so an error here skips the monitor and log records.
             FileStream fs = fileInfo.OpenRead();
             //传输监控记录
             monitor = new M_Monitor();
@@ -686,7 +682,8 @@ namespace Sytavex.Send
             }
             catch
             {
-                
+                fs.Close();
+                reqFTP.Abort();
                 monitor.State = 0;
                 taskLog.ExecuteEvent = "复制文件" + fileServerPath + "失败";
                 isUploadSucc = false;
@@ -710,9 +707,8 @@ namespace Sytavex.Send
         {
             CheckDirExist(serFilePath);
 
-            UploadFile(localFilePath, serFilePath);
-            // Always returns true; the result of UploadFile is discarded.
-            return true;
+            bool isUploadSucc = UploadFile(localFilePath, serFilePath);
+            return isUploadSucc;
         }
         #endregion
 

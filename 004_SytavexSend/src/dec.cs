@@ -203,9 +203,8 @@ namespace Sytavex.Send
 
 		public long GetFileSize(string path)
 		{
-			// A path that is neither a file nor a directory gives 0 instead of throwing; a
-			// directory path passed here gives its FileInfo length call an exception.
-			if (GetFileType(path) != 0)
+			// A path that is not a file (a directory or a missing path) gives 0 instead of throwing.
+			if (GetFileType(path) == 1)
 			{
 				FileInfo fileInfo = new FileInfo(path);
 				return fileInfo.Length;
@@ -257,9 +256,8 @@ namespace Sytavex.Send
 			}
 			catch
 			{
-				// Any read failure gives back the empty string, so callers cannot tell a missing
-				// file from an empty one.
-				return empty;
+				// A read failure reaches the caller, so a missing file is not taken for an empty one.
+				throw;
 			}
 			finally
 			{
@@ -276,13 +274,14 @@ namespace Sytavex.Send
 			StreamWriter streamWriter = null;
 			try
 			{
-				// append false means the file is always replaced, and write errors are swallowed.
+				// append false means the file is always replaced; a write error reaches the caller.
 				streamWriter = new StreamWriter(path, append: false, Encoding.UTF8);
 				streamWriter.Write(content);
 				streamWriter.Flush();
 			}
 			catch
 			{
+				throw;
 			}
 			finally
 			{

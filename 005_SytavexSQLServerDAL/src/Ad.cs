@@ -60,9 +60,9 @@ namespace Sytavex.SQLServerDAL
                                      new SqlParameter("@RecordCount",SqlDbType.Int,4),
                                      new SqlParameter("@where",SqlDbType.NVarChar)}; 
             prams[0].Value = 2;                                                              
-            prams[1].Value = 0;                                                          
-            prams[2].Value = PageSize;                                                                                      
-            prams[3].Value = PageIndex;
+            prams[1].Value = PageSize;                                                          
+            prams[2].Value = PageIndex;                                                                                      
+            prams[3].Value = 0;
             prams[4].Value = strWhere;
            return SqlHelper.ExecuteDataSet(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "cm_AdPager", prams); 
         }

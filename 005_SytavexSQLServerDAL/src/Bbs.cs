@@ -26,7 +26,7 @@ namespace Sytavex.SQLServerDAL
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into bt_Members(DntUsername, DntPassword,Per_Page,Topic_Order,Re_Order,UserJF,Verifystr,CreateDate,EditDate,Email,UserGroupID) values (");
-            builder.Append("@DntUsername, @DntPassword,100,3,2,0," + Utils.ConvertDateTimeInt(DateTime.Now).ToString() + "," + Utils.ConvertDateTimeInt(DateTime.Now).ToString() + ",@Email,@UserGroupID)");
+            builder.Append("@DntUsername, @DntPassword,100,3,2,0,''," + Utils.ConvertDateTimeInt(DateTime.Now).ToString() + "," + Utils.ConvertDateTimeInt(DateTime.Now).ToString() + ",@Email,@UserGroupID)");
             SqlParameter[] paras = new SqlParameter[]
                 {
                     new SqlParameter("@DntUsername",SqlDbType.NVarChar),
@@ -43,7 +43,7 @@ namespace Sytavex.SQLServerDAL
 
             StringBuilder builder2 = new StringBuilder();
             builder2.Append("insert into bt_memberprofiles(UserID,Activation,CreateDate,EditDate,IsTwo) values(");
-            builder2.Append(this.GetBbsUser(username, password)["UserID"].ToString() + ",1," + Utils.ConvertDateTimeInt(DateTime.Now).ToString() + ",'')");
+            builder2.Append(this.GetBbsUser(username, password)["UserID"].ToString() + ",1," + Utils.ConvertDateTimeInt(DateTime.Now).ToString() + "," + Utils.ConvertDateTimeInt(DateTime.Now).ToString() + ",'')");
             SqlHelperBbs.ExecuteNonQuery(SqlHelperBbs.ConnectionStringCms, CommandType.Text, builder2.ToString(), new SqlParameter[0]);
         }
 

@@ -111,7 +111,7 @@ namespace Sytavex.SQLServerDAL
 
         public DataTable GetAll(int siteId)
         {
-            return SqlHelperHost.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "proc_Channel_GetAllBySite");
+            return SqlHelperHost.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "proc_Channel_GetAllBySite", new SqlParameter("@siteId", siteId));
         }
 
         public DataSet GetList(int pageSize, int pageIndex, string strWhere)

@@ -31,7 +31,7 @@ namespace Sytavex.SQLServerDAL
             }
             catch
             {
-                return false;
+                throw;
             }
         }
         
@@ -91,7 +91,7 @@ namespace Sytavex.SQLServerDAL
             }
             catch
             {
-                return false;
+                throw;
             }
         }
     }

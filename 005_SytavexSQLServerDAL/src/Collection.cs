@@ -71,8 +71,8 @@ namespace Sytavex.SQLServerDAL
         /// <param name="fieldValue"></param>
         public void CollectionData(string tableName, string fieldName, string fieldValue)
         {
-            String[] fieldV = fieldValue.Split('$');
             String[] field = fieldName.Split(',');
+            String[] fieldV = fieldValue.Split(new[] { '$' }, field.Length);
             int i = 0;
             String FINamem = "";
             String FIValues = "";

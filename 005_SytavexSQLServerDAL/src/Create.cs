@@ -693,6 +693,21 @@ namespace Sytavex.SQLServerDAL
         }
 
         /// <summary>
+        /// 排序方式中的每个字段名加上方括号，只保留ASC或DESC，如 "AddDate DESC,InfoID" 得 [AddDate] DESC,[InfoID]
+        /// </summary>
+        private static string QuoteOrder(string orderStr)
+        {
+            string[] items = orderStr.Split(new[] { ',' });
+            for (int i = 0; i < items.Length; i++)
+            {
+                string[] words = items[i].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                string direction = words[words.Length - 1].ToUpper();
+                items[i] = QuoteName(words[0]) + (words.Length > 1 && (direction == "ASC" || direction == "DESC") ? " " + direction : "");
+            }
+            return string.Join(",", items);
+        }
+
+        /// <summary>
         /// 根据搜索条件获取专题文章数(注：请勿删全角半角空格)
         /// </summary>
         /// <param name="tableNameStr">表名</param>
@@ -715,23 +730,23 @@ namespace Sytavex.SQLServerDAL
                 top = " TOP " + infoCount + " ";
             }
             string selectStr = "SELECT" + top + " InfoID,ChannelID,ColumnID,SpecialID FROM [";
-            string whereStr = " WHERE SpecialID LIKE @specialIdStr ";
+            string whereStr = " WHERE SpecialID LIKE @specialIdStr " + (StringHelper.ToInt32(dateStr) > 0 ? " AND AddDate >= @dateStr " : "");
             for (i = 0; i < tableArr.Length; i++)
             {
                 if (i < tableArr.Length - 1)
                 {
                     sbSql.Append(selectStr);
-                    sbSql.Append(tableArr[i]);
+                    sbSql.Append(tableArr[i].Replace("]", "]]"));
                     sbSql.Append("] " + whereStr);
                     sbSql.Append(" UNION ");
                     continue;
                 }
                 sbSql.Append(selectStr);
-                sbSql.Append(tableArr[i]);
+                sbSql.Append(tableArr[i].Replace("]", "]]"));
                 sbSql.Append("] " + whereStr);
             }
             SqlParameter[] parameters = {
-				new SqlParameter("@dateStr", dateStr),
+				new SqlParameter("@dateStr", DateTime.Now.AddDays(-StringHelper.ToInt32(dateStr))),
 				new SqlParameter("@specialIdStr", "%" + specialIdStr + "%")
 			};
             DataTable dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.Text, sbSql.ToString(), parameters);
@@ -769,25 +784,25 @@ namespace Sytavex.SQLServerDAL
                 top = " TOP " + infoCount + " ";
             }
             string selectStr = "SELECT" + top + " InfoID,ChannelID,ColumnID,SpecialID,Title,ChannelName,ColumnName,ReferenceID,[FileName],ClassPath,Summary,Origin,Author,HtmlUrl,EliteLevel,Editor,CommentCount,ReadCount,ChannelIcon,AddDate,InefficientDate,ModelType,UserName,Into_ChannelID,Status ,ExtField1,ExtField2,ExtField3,ExtNum1,ExtNum2 FROM [";
-            string whereStr = " WHERE SpecialID LIKE @specialIdStr ";
+            string whereStr = " WHERE SpecialID LIKE @specialIdStr " + (StringHelper.ToInt32(dateStr) > 0 ? " AND AddDate >= @dateStr " : "");
             for (i = 0; i < tableArr.Length; i++)
             {
                 if (i < tableArr.Length - 1)
                 {
                     sbSql.Append(selectStr);
-                    sbSql.Append(tableArr[i]);
+                    sbSql.Append(tableArr[i].Replace("]", "]]"));
                     sbSql.Append("] " + whereStr);
                     sbSql.Append(" UNION ");
                     continue;
                 }
                 sbSql.Append(selectStr);
-                sbSql.Append(tableArr[i]);
+                sbSql.Append(tableArr[i].Replace("]", "]]"));
                 sbSql.Append("] " + whereStr);
             }
             sbSql.Append(" ORDER BY ");
-            sbSql.Append(orderStr);
+            sbSql.Append(QuoteOrder(orderStr));
             SqlParameter[] parameters = {
-					new SqlParameter("@dateStr", dateStr),
+					new SqlParameter("@dateStr", DateTime.Now.AddDays(-StringHelper.ToInt32(dateStr))),
 					new SqlParameter("@specialIdStr", "%" + specialIdStr + "%")
 				};
             DataTable dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.Text, sbSql.ToString(), parameters);

@@ -89,6 +89,10 @@ namespace Sytavex.SQLServerDAL
             sqlParameters[0].Value = voteId;
             DataTable dataTable = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "Up_Vote_GetInfo", sqlParameters);
             M_Vote model = new M_Vote();
+            if (dataTable.Rows.Count <= 0)
+            {
+                return null;
+            }
             DataRow row = dataTable.Rows[0];
             model.ImageUrl = row["ImageUrl"].ToString();
             if (row["IsRel"].ToString() == "True")

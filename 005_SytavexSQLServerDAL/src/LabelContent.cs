@@ -165,6 +165,7 @@ namespace Sytavex.SQLServerDAL
             }
             catch (Exception)
             {
+                throw;
             }
             return _result;
         }

@@ -81,9 +81,10 @@ namespace Sytavex.SQLServerDAL
 			           new SqlParameter("@UserId",SqlDbType.Int,4),
 			           new SqlParameter("@Att",SqlDbType.NVarChar), 
                        new SqlParameter("@AttSavePath",SqlDbType.DateTime),  
-                       new SqlParameter("@AttSource",SqlDbType.Int,4)};
+                       new SqlParameter("@AttSource",SqlDbType.Int,4),
+                       new SqlParameter("@Lm_Text",SqlDbType.NText)};
             parms[0].Value = model.UserName;
-            parms[1].Value = model.lm_Text;
+            parms[1].Value = model.Title;
             parms[2].Value = model.TypeId;
             parms[3].Value = model.Author;
             parms[4].Value = model.DateAndTime;
@@ -91,6 +92,7 @@ namespace Sytavex.SQLServerDAL
             parms[6].Value = model.Att;
             parms[7].Value = model.AttSavePath;
             parms[8].Value = model.AttSource;
+            parms[9].Value = model.lm_Text;
             SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "QB_Notice_Insert", parms);
         }
         #endregion
@@ -174,10 +176,11 @@ namespace Sytavex.SQLServerDAL
 			       new SqlParameter("@Userid",SqlDbType.Int,4),
 			       new SqlParameter("@Att",SqlDbType.NVarChar), 
                    new SqlParameter("@AttSavePath",SqlDbType.DateTime),  
-                   new SqlParameter("@AttSource",SqlDbType.Int,4)};
+                   new SqlParameter("@AttSource",SqlDbType.Int,4),
+                   new SqlParameter("@Lm_Text",SqlDbType.NText)};
             parms[0].Value = model.NoticeId;
             parms[1].Value = model.UserName;
-            parms[2].Value = model.lm_Text;
+            parms[2].Value = model.Title;
             parms[3].Value = model.TypeId;
             parms[4].Value = model.Author;
             parms[5].Value = model.DateAndTime;
@@ -185,6 +188,7 @@ namespace Sytavex.SQLServerDAL
             parms[7].Value = model.Att;
             parms[8].Value = model.AttSavePath;
             parms[9].Value = model.AttSource;
+            parms[10].Value = model.lm_Text;
             SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "QB_Notice_Update", parms);
         }
         /// <summary>
@@ -198,7 +202,12 @@ namespace Sytavex.SQLServerDAL
 					   new SqlParameter("@IsState", SqlDbType.NVarChar),
 					   new SqlParameter("@UserId", SqlDbType.Int, 4)};
             parms[0].Value = NoticeId;
-            if (Show(NoticeId).IsState.ToLower() == "true")
+            M_Notice notice = Show(NoticeId);
+            if (notice == null)
+            {
+                return;
+            }
+            if (notice.IsState.ToLower() == "true")
             {
                 parms[1].Value = "false";
             }

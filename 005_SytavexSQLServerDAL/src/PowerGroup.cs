@@ -124,7 +124,7 @@ namespace Sytavex.SQLServerDAL
                 new SqlParameter("@SQLString",SqlDbType.Int),
                 new SqlParameter("@PowerId",SqlDbType.Int)
             };
-            parameters[0].Value = 2;
+            parameters[0].Value = 5;
             parameters[1].Value = PowerId;
             DataTable tb = new DataTable();
             tb = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "PowerList", parameters);

@@ -229,11 +229,11 @@ namespace Sytavex.SQLServerDAL
                 }
                 if (ds.Tables[0].Rows[0]["PropertyContent"].ToString() != "")
                 {
-                    model.City = Convert.ToInt32(ds.Tables[0].Rows[0]["PropertyContent"]);
+                    model.PropertyContent = ds.Tables[0].Rows[0]["PropertyContent"].ToString();
                 }
                 if (ds.Tables[0].Rows[0]["PropertyValue"].ToString() != "")
                 {
-                    model.PropertyDwarea = Convert.ToInt32(ds.Tables[0].Rows[0]["PropertyValue"]);
+                    model.PropertyValue = ds.Tables[0].Rows[0]["PropertyValue"].ToString();
                 }
                 return model;
             }
@@ -329,7 +329,7 @@ namespace Sytavex.SQLServerDAL
             SqlParameter parameters = new SqlParameter("@parentId", SqlDbType.Int);
             parameters.Value = parentId;
             DataTable dt = new DataTable();
-            if (siteid == "ß")
+            if (siteid == "0")
             {
                  dt = SqlHelper.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "Sytavex_GetPropertyBoardList", parameters);
             }

@@ -147,9 +147,9 @@ namespace Sytavex.SQLServerDAL
                         model.Sispic = false;
                     }
                 }
-                if (ds.Tables[0].Rows[0]["SIsPic"].ToString() != "")
+                if (ds.Tables[0].Rows[0]["SFormLocal"].ToString() != "")
                 {
-                    if ("0" == Utils.ObjectToStr(ds.Tables[0].Rows[0]["SIsPic"]) || "True" == Utils.ObjectToStr(ds.Tables[0].Rows[0]["SIsPic"]))
+                    if ("0" == Utils.ObjectToStr(ds.Tables[0].Rows[0]["SFormLocal"]) || "True" == Utils.ObjectToStr(ds.Tables[0].Rows[0]["SFormLocal"]))
                     {
                         model.FormLocalFlag = true;
                     }
@@ -175,7 +175,7 @@ namespace Sytavex.SQLServerDAL
 
                 if (!string.IsNullOrEmpty(ds.Tables[0].Rows[0]["SIsSystem"].ToString()))
                 {
-                    if (Utils.ObjectToStr(ds.Tables[0].Rows[0]["SIsSystem"]) == "0" || Utils.ObjectToStr(ds.Tables[0].Rows[0]["SIsSystem"]).ToLower() == "false")
+                    if (Utils.ObjectToStr(ds.Tables[0].Rows[0]["SIsSystem"]) == "1" || Utils.ObjectToStr(ds.Tables[0].Rows[0]["SIsSystem"]).ToLower() == "true")
                     {
                         model.IsSystem = true;
                     }
@@ -272,7 +272,9 @@ namespace Sytavex.SQLServerDAL
 					new SqlParameter("@s_content",SqlDbType.NText),
 					new SqlParameter("@sspictureurl",SqlDbType.NVarChar,200),
 					new SqlParameter("@sformlocal",SqlDbType.VarChar),
-					new SqlParameter("@sformlocalurl",SqlDbType.NVarChar,200)};
+					new SqlParameter("@sformlocalurl",SqlDbType.NVarChar,200),
+					new SqlParameter("@sorder",SqlDbType.NVarChar,20),
+					new SqlParameter("@sishtml",SqlDbType.Bit,1)};
 
             parameters[0].Value = model.ID;
             parameters[1].Value = model.Chid;
@@ -291,6 +293,8 @@ namespace Sytavex.SQLServerDAL
             parameters[14].Value = model.Spictureurl;
             parameters[15].Value = model.Sformlocal;
             parameters[16].Value = model.Sformlocalurl;
+            parameters[17].Value = model.SOrder;
+            parameters[18].Value = model.SIshtml;
             SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure,"Cms_SpecialUpd", parameters);
         }
 

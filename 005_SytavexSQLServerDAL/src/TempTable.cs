@@ -127,7 +127,7 @@ namespace Sytavex.SQLServerDAL
 					new SqlParameter("@idStr", SqlDbType.NVarChar)};
             parameters[0].Value = idStr;
             DataTable ds = SqlHelperHost.ExecuteDataTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "Proc_TempTable_GetList", parameters);
-            bool hasRows = int.Parse(ds.Rows[0][0].ToString()) > 0;
+            bool hasRows = ds.Rows.Count > 0 && int.Parse(ds.Rows[0][0].ToString()) > 0;
             if(hasRows)
             {
                 return ds;

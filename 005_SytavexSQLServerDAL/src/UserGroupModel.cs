@@ -76,7 +76,7 @@ namespace Sytavex.SQLServerDAL
                 {
                     parameters[i] = new SqlParameter("@p" + i, dt.Rows[0][i]);
                 }
-                int rows = TypeConverter.StrToInt(SqlHelperHost.ExecuteScalar(SqlHelperHost.ConnectionStringCms, CommandType.Text, strSql.ToString(), parameters));
+                int rows = SqlHelperHost.ExecuteNonQuery(SqlHelperHost.ConnectionStringCms, CommandType.Text, strSql.ToString(), parameters);
                 HttpContext.Current.Cache.Remove(dt.TableName + "_ds");
                 HttpContext.Current.Cache.Remove(dt.Rows[0]["ModelName"].ToString().Trim() + "_ds");
                 return rows;
@@ -214,6 +214,7 @@ namespace Sytavex.SQLServerDAL
                     }
                     SbSql.Append(strShiBie);
                 }
+                SbSql = new StringBuilder(SbSql.ToString().TrimEnd(','));
                 SbSql.Append(" where ID=@ID");
                 for (i = 0; i < dt.Columns.Count; i++)
                 {

@@ -55,7 +55,7 @@ namespace Sytavex.SQLServerDAL
             SqlParameter[] parameters ={
                                            new SqlParameter("@currPage",SqlDbType.Int,4),
                                            new SqlParameter("@pageSize",SqlDbType.Int,4),
-                                           new SqlParameter("@WhereStr",SqlDbType.NVarChar,100)
+                                           new SqlParameter("@WhereStr",SqlDbType.NVarChar,1000)
                                        };
             parameters[0].Value = currPage;
             parameters[1].Value = pageSize;
@@ -96,7 +96,7 @@ namespace Sytavex.SQLServerDAL
             parameters[11].Value = model.Type;
             parameters[12].Value = model.SendDate;
             parameters[13].Value = model.ReadDate;
-            SqlHelper.ExecuteNonQuery(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "proc_procResultSql", parameters);
+            SqlHelper.ExecuteNonQuery(SqlHelperHost.ConnectionStringCms, CommandType.Text, "insert into Galretec_Web_Message(ReceiverId,Title,SendId,SendName,ReceiverName,Content,ReplyId,Status,LifeId,DelStatus,ReadCount,Type,SendDate,ReadDate) values (@ReceiverId,@Title,@SendId,@SendName,@ReceiverName,@Content,@ReplyId,@Status,@LifeId,@DelStatus,@ReadCount,@Type,@SendDate,@ReadDate)", parameters);
             #endregion
         }
 

@@ -52,7 +52,7 @@ public class d
 					if (parametersCount > 4)
 					{
 						for (int j = 4; j < parametersCount; j++)
-							ilGenerator.Emit(OpCodes.Ldarg_S, j);
+							ilGenerator.Emit(OpCodes.Ldarg_S, (byte)j);
 					}
 					ilGenerator.Emit(isVirtualDelegate ? OpCodes.Callvirt : OpCodes.Call, sourceMethod);
 					ilGenerator.Emit(OpCodes.Ret);

@@ -24,41 +24,44 @@ public sealed class TaskDispatcher {
 
 	private void OnTimerElapsed(object sender, ElapsedEventArgs e) {
 		// Stopping the timer while a job runs keeps a slow upload or copy from overlapping the
-		// next tick; an exception before Start below would leave the timer stopped for good.
+		// next tick; it starts again however the tick ends.
 		timer.Stop();
-		DataTable table = executeBll.GetList();
-		if (table != null && table.Rows.Count > 0) {
-			// Only the first pending row is handled per tick, so a queue of five jobs takes at
-			// least five seconds.
-			int taskId = int.Parse(table.Rows[0][StringLookup.GetString(-1576095752)].ToString());
-			int executeId = int.Parse(table.Rows[0][StringLookup.GetString(-1576095763)].ToString());
-			task = new Sytavex.TeleSend.Model.M_Task();
-			task = taskBll.GetModel(taskId);
-			int taskType = int.Parse(table.Rows[0][StringLookup.GetString(-1576095770)].ToString());
-			// A type other than 0 or 1 is never removed from the queue, so that row is picked
-			// again on every tick.
-			switch (taskType) {
-				case 0:
-					ftpTask = new Sytavex.Send.FtpTask(task, 0, taskId);
-					if (ftpTask.UpLoadDir()) {
-						// Queue and monitoring entries are cleared only after a successful
-						// transfer; a failed job stays queued and is retried a second later.
-						taskBll.UpdateState(taskId);
-						executeBll.Delete(executeId);
-						monitorBll.Delete(0, taskId);
-					}
-					break;
-				case 1:
-					fileTask = new Sytavex.Send.FileTask(task, 1, taskId);
-					if (fileTask.Copy()) {
-						taskBll.UpdateState(taskId);
-						executeBll.Delete(executeId);
-						monitorBll.Delete(1, taskId);
-					}
-					break;
+		try {
+			DataTable table = executeBll.GetList();
+			if (table != null && table.Rows.Count > 0) {
+				// Only the first pending row is handled per tick, so a queue of five jobs takes at
+				// least five seconds.
+				int taskId = int.Parse(table.Rows[0][StringLookup.GetString(-1576095752)].ToString());
+				int executeId = int.Parse(table.Rows[0][StringLookup.GetString(-1576095763)].ToString());
+				task = new Sytavex.TeleSend.Model.M_Task();
+				task = taskBll.GetModel(taskId);
+				int taskType = int.Parse(table.Rows[0][StringLookup.GetString(-1576095770)].ToString());
+				// A type other than 0 or 1 is never removed from the queue, so that row is picked
+				// again on every tick.
+				switch (taskType) {
+					case 0:
+						ftpTask = new Sytavex.Send.FtpTask(task, 0, taskId);
+						if (ftpTask.UpLoadDir()) {
+							// Queue and monitoring entries are cleared only after a successful
+							// transfer; a failed job stays queued and is retried a second later.
+							taskBll.UpdateState(taskId);
+							executeBll.Delete(executeId);
+							monitorBll.Delete(0, taskId);
+						}
+						break;
+					case 1:
+						fileTask = new Sytavex.Send.FileTask(task, 1, taskId);
+						if (fileTask.Copy()) {
+							taskBll.UpdateState(taskId);
+							executeBll.Delete(executeId);
+							monitorBll.Delete(1, taskId);
+						}
+						break;
+				}
 			}
+		} finally {
+			timer.Start();
 		}
-		timer.Start();
 	}
 }
 

@@ -326,7 +326,7 @@ namespace NetCheck {
 		Label_Cookies.Text = Request.Browser.Cookies.ToString();
 
 		Label_AppPoolId.Text = TheAppID(Request.ServerVariables[StringCipher.Decode("")].Trim());
-		Label_IISConnections.Text = TheCPULimit(TheIISNum(Request.ServerVariables[StringCipher.Decode("")].Trim()));
+		Label_IISConnections.Text = TheIISNum(Request.ServerVariables[StringCipher.Decode("")].Trim());
 		Label_CPULimit.Text = TheResourcesLimit(TheCPULimit(TheAppID(Request.ServerVariables[StringCipher.Decode("")].Trim())));
 		Label_VirtualMemory.Text = TheResourcesLimit(TheMemLimit(TheAppID(Request.ServerVariables[StringCipher.Decode("")].Trim())));
 		Label_UsingMemory.Text = TheResourcesLimit(TheUsLimit(TheAppID(Request.ServerVariables[StringCipher.Decode("")].Trim())));

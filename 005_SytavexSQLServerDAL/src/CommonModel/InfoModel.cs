@@ -144,11 +144,22 @@ namespace Sytavex.SQLServerDAL.CommonModel
         }
 
 		/// <summary>
-		/// 增加一条数据
+		/// 更新一条数据
 		/// </summary>
 		public int Update(M_InfoModel model)
 		{
-			return Add(model);
+            SqlParameter[] para = { 
+									new SqlParameter("@ModelId",model.ModelId),
+										new SqlParameter("@ModelName",model.ModelName),
+										new SqlParameter("@ModelDesc",model.ModelDesc),
+										new SqlParameter("@TableName",model.TableName),
+										new SqlParameter("@UploadPath",model.UploadPath),
+										new SqlParameter("@SpaceSize",model.SpaceSize),
+										new SqlParameter("@IsHtml",model.IsHtml),
+										new SqlParameter("@ModelHtml",model.ModelHtml),
+										new SqlParameter("@OrderID",model.OrderID),
+										new SqlParameter("@SiteId",model.SiteId)	};
+            return SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "M_CMS_Content_Model_Update", para);
 		}
 
         ///<summary>
@@ -259,8 +270,8 @@ namespace Sytavex.SQLServerDAL.CommonModel
         public bool CheckExistsChannel(int modelId)
         {
 
-            SqlParameter[] para = { new SqlParameter("@TableName", modelId) };
-            int i = (int)SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "M_CMS_Content_Model_CheckTableValidate", para);
+            SqlParameter[] para = { new SqlParameter("@ModelId", modelId) };
+            int i = (int)SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "M_CMS_Content_Model_CheckExistsChannel", para);
             return i == 1;
         }
         public DataTable GetTextType(int ModelId)
@@ -316,6 +327,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
                    }
                }
            }
+           column = column.TrimEnd(',');
            // Update
            StringBuilder strSql = new StringBuilder();
            strSql.Append("update [" + EscapeIdentifier(TableName) + "] set ");
@@ -326,7 +338,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
            for (j = 0; j < dt.Rows.Count; j++)
            {                    
                string paramName = dt.Rows[j]["ChineseName"].ToString() == "ID" ? "@ID" : "@p" + j;
-               parameters[j] = new SqlParameter(paramName, dt.Rows[j]["ChineseName"].ToString());                        
+               parameters[j] = new SqlParameter(paramName, dt.Rows[j]["FieldValue"]);                        
            }
            SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringCms, CommandType.Text, strSql.ToString(), parameters);
            Sytavex.SQLServerDAL.CommonModel.PublicMethods.GetInfoModelTableColumn(dt);
@@ -361,7 +373,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
 
             for (j = 0; j < dt.Rows.Count; j++)
             {                    
-                parameters[j] = new SqlParameter("@p" + j, dt.Rows[j]["ChineseName"].ToString());                        
+                parameters[j] = new SqlParameter("@p" + j, dt.Rows[j]["FieldValue"]);                        
             }
             int sss = Convert.ToInt32(SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringCms, CommandType.Text, strSql.ToString(), parameters));
             Sytavex.SQLServerDAL.CommonModel.PublicMethods.GetInfoModelTableColumn(dt);

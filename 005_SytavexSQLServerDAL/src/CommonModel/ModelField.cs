@@ -348,6 +348,17 @@ namespace Sytavex.SQLServerDAL.CommonModel
                 {
                     model.IsMustFill = ModelConvert.ToInt(dt.Rows[0]["IsMustFill"]);
                 }
+                if (dt.Rows[0]["IsShowManage"].ToString() != "")
+                {
+                    if (ModelConvert.ToString(dt.Rows[0]["IsShowManage"]).ToLower() == "true" || ModelConvert.ToString(dt.Rows[0]["IsShowManage"]) == "1")
+                    {
+                        model.IsShowManage = true;
+                    }
+                    else
+                    {
+                        model.IsShowManage = false;
+                    }
+                }
                 if (dt.Rows[0]["IsShowAdd"].ToString() != "")
                 {
                     if (ModelConvert.ToString(dt.Rows[0]["IsShowAdd"]).ToLower() == "true" || ModelConvert.ToString(dt.Rows[0]["IsShowAdd"].ToString().ToLower()) == "1")

@@ -3,7 +3,7 @@ using System.Data;
 namespace Sytavex.SQLServerDAL.CommonModel
 {
     /// <summary>
-    /// 信息模型表的公共方法；dt为字段表，每行的ChineseName是一个列名
+    /// 信息模型表的公共方法；dt为字段表，每行的ChineseName是一个列名，FieldValue是它的值
     /// </summary>
     public class PublicMethods
     {
