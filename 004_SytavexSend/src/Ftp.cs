@@ -283,8 +283,8 @@ namespace Sytavex.Send
                 }
                 else
                 {
-                    // null means both "empty folder" and "listing failed", and DeleteDirAndFile
-                    // relies on that to stop recursing.
+                    // null means both "empty folder" and "listing failed"; DeleteDirAndFile then
+                    // removes the folder straight away.
                     return null;
                 }
             }
@@ -707,8 +707,7 @@ namespace Sytavex.Send
         {
             CheckDirExist(serFilePath);
 
-            bool isUploadSucc = UploadFile(localFilePath, serFilePath);
-            return isUploadSucc;
+            return UploadFile(localFilePath, serFilePath);
         }
         #endregion
 
