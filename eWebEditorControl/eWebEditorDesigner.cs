@@ -5,7 +5,6 @@ namespace eWebEditorControl
     {
         public eWebEditorDesigner()
         {
-            ;
         }
 
         public override string GetDesignTimeHtml()
