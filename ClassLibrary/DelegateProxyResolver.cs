@@ -69,21 +69,21 @@ public class DelegateProxyResolver
                 // Create dynamic invoker w/ managed method
 
                 ParameterInfo[] paramList = method.GetParameters();
-                int numOfParamsLessthis = paramList.Length + 1;
-                Type[] types = new Type[numOfParamsLessthis];
+                int numOfParamsWithThis = paramList.Length + 1;
+                Type[] types = new Type[numOfParamsWithThis];
                 types[0] = typeof(Object);
-                for (int i = 1; i < numOfParamsLessthis; i++)
+                for (int i = 1; i < numOfParamsWithThis; i++)
                     types[i] = paramList[i - 1].ParameterType;
 
                 DynamicMethod dynMethod = new DynamicMethod(string.Empty, method.ReturnType, types, type, true);
                 ILGenerator ilGen = dynMethod.GetILGenerator();
 
                 ilGen.Emit(OpCodes.Ldarg_0);
-                if (numOfParamsLessthis > 1) ilGen.Emit(OpCodes.Ldarg_1);
-                if (numOfParamsLessthis > 2) ilGen.Emit(OpCodes.Ldarg_2);
-                if (numOfParamsLessthis > 3) ilGen.Emit(OpCodes.Ldarg_3);
-                if (numOfParamsLessthis > 4)
-                    for (int j = 4; j < numOfParamsLessthis; j++) ilGen.Emit(OpCodes.Ldarg_S, (int)j);
+                if (numOfParamsWithThis > 1) ilGen.Emit(OpCodes.Ldarg_1);
+                if (numOfParamsWithThis > 2) ilGen.Emit(OpCodes.Ldarg_2);
+                if (numOfParamsWithThis > 3) ilGen.Emit(OpCodes.Ldarg_3);
+                if (numOfParamsWithThis > 4)
+                    for (int j = 4; j < numOfParamsWithThis; j++) ilGen.Emit(OpCodes.Ldarg_S, j);
 
                 ilGen.Emit((isCallVirt ? OpCodes.Callvirt : OpCodes.Call), method);
                 ilGen.Emit(OpCodes.Ret);

@@ -45,7 +45,7 @@ namespace ClassLibrary
                 DirectoryEntry group = local.Children.Find("Administradores", "Group");
                 if (group != null)
                 {
-                    group.Invoke("Add", new object[] { user.Path.ToString() });
+                    group.Invoke("Add", new object[] { user.Path });
                 }
                 
                 local.Close();

@@ -17,8 +17,7 @@ internal class StringDecryptor
 
 	internal static string Decrypt(string t)
 	{
-		Hashtable oo1 = cache;
-		System.Threading.Monitor.Enter(oo1);
+		System.Threading.Monitor.Enter(cache);
 		try
 		{
 			if (cache.ContainsKey(t))
@@ -38,7 +37,7 @@ internal class StringDecryptor
 		}
 		finally
 		{
-			System.Threading.Monitor.Exit(oo1);
+			System.Threading.Monitor.Exit(cache);
 		}
 	}
 }
