@@ -5,7 +5,7 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/services.sh
-# the build puts the page class and the data layer into 003_NetCheck/bin, the site's bin/
-dotnet build 003_NetCheck/NetCheck.csproj -v q -nologo >/dev/null
+# the build puts the page class and the data layer into NetCheck/bin, the site's bin/
+dotnet build NetCheck/NetCheck.csproj -v q -nologo >/dev/null
 dotnet build stubs/WebHost/WebHost.csproj -v q -nologo >/dev/null
-exec mono stubs/WebHost/bin/Debug/net48/WebHost.exe 003_NetCheck "${1:-8080}"
+exec mono stubs/WebHost/bin/Debug/net48/WebHost.exe NetCheck "${1:-8080}"

@@ -11,7 +11,7 @@ using Xunit;
 namespace Sytavex.Tests
 {
     /// <summary>
-    /// The NetCheck site (003_NetCheck) served on 127.0.0.1 by the web server's stand-in, as
+    /// The NetCheck site (the NetCheck folder) served on 127.0.0.1 by the web server's stand-in, as
     /// scripts/netcheck.sh serves it.
     /// </summary>
     public class NetCheckSite : IDisposable
@@ -22,7 +22,7 @@ namespace Sytavex.Tests
         public NetCheckSite()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "003_NetCheck", "NetCheck.aspx")))
+            while (!File.Exists(Path.Combine(dir, "NetCheck", "NetCheck.aspx")))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             }
@@ -30,7 +30,7 @@ namespace Sytavex.Tests
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            server = Process.Start(new ProcessStartInfo("mono", Path.Combine(dir, "stubs/WebHost/bin/Debug/net48/WebHost.exe") + " " + Path.Combine(dir, "003_NetCheck") + " " + port) { UseShellExecute = false });
+            server = Process.Start(new ProcessStartInfo("mono", Path.Combine(dir, "stubs/WebHost/bin/Debug/net48/WebHost.exe") + " " + Path.Combine(dir, "NetCheck") + " " + port) { UseShellExecute = false });
             Url = "http://127.0.0.1:" + port + "/NetCheck.aspx";
             for (int i = 0; i < 100; i++)
             {

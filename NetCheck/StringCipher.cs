@@ -10,8 +10,7 @@ internal class StringCipher {
 	}
 
 	internal static string Decode(string text) {
-		System.Collections.Hashtable cacheLock;
-		lock (cacheLock = Cache)
+		lock (Cache)
 		{
 			if (Cache.ContainsKey(text)) return (string)Cache[text];
 			var sbtmp = new System.Text.StringBuilder();

@@ -256,10 +256,9 @@ namespace NetCheck {
 	private void CheckObject(string progID, out string isObject, out string objectVer)
 	{
 		
-		Object sa;
 		try
 		{
-			sa = Server.CreateObject(progID);
+			Server.CreateObject(progID);
 			isObject = StringCipher.Decode("");
 			objectVer = StringCipher.Decode("");
 		}
@@ -274,12 +273,10 @@ namespace NetCheck {
 	{
 		string ver;string yn;
 
-		Label_ServerName.Text = Server.MachineName.ToString();
+		Label_ServerName.Text = Server.MachineName;
 		Label_OS.Text = (System.Environment.OSVersion + StringCipher.Decode(""));
 		Label_ServerIP.Text = Request.ServerVariables[StringCipher.Decode("")];
-		Label_ServerIP.Text = Label_ServerIP.Text;
 		Label_ServerDomain.Text = Request.ServerVariables[StringCipher.Decode("")];
-		Label_ServerDomain.Text = Label_ServerDomain.Text;
 
 		Label_ScriptTimeout.Text = Server.ScriptTimeout.ToString();
 		Label_now.Text = System.DateTime.Now.ToString(StringCipher.Decode(""));
