@@ -1,34 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Text;
 
-internal static partial class ResourceStringCache
-{
-	private static Dictionary<int, string> cache = new Dictionary<int, string>(21);
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static string Lookup(int id)
-	{
-		// The lock covers both the cache read and the fallback lookup, so callers on other threads
-		// wait for one another.
-		Dictionary<int, string> obj = cache;
-		global::System.Threading.Monitor.Enter((object)obj);
-		try
-		{
-			if (cache.TryGetValue(id, out var value))
-			{
-				return value;
-			}
-			return Lookup(id, true);
-		}
-		finally
-		{
-			global::System.Threading.Monitor.Exit((object)obj);
-		}
-	}
-}
 namespace Sytavex.Send
 {
 	public class FileOperator
@@ -54,25 +27,23 @@ namespace Sytavex.Send
 		public void Copy(string sorcePath, string aimPath)
 		{
 			CreateDir(aimPath);
-			string empty = string.Empty;
+			string aimFilePath;
 			DirectoryInfo directoryInfo = new DirectoryInfo(sorcePath);
-			empty = string.Empty;
 			if (directoryInfo.Exists)
 			{
 				FileSystemInfo[] fileSystemInfos = directoryInfo.GetFileSystemInfos();
-				FileSystemInfo[] array = fileSystemInfos;
 				// Each entry's target is aimPath joined to the entry's own name, so the source
 				// tree's shape is repeated under aimPath.
-				foreach (FileSystemInfo fileSystemInfo in array)
+				foreach (FileSystemInfo fileSystemInfo in fileSystemInfos)
 				{
-					empty = aimPath + ResourceStringCache.Lookup(1984734907) + fileSystemInfo.Name;
+					aimFilePath = aimPath + ResourceStringCache.Lookup(1984734907) + fileSystemInfo.Name;
 					if ((fileSystemInfo.Attributes & FileAttributes.Directory) == FileAttributes.Directory)
 					{
-						Copy(fileSystemInfo.FullName, empty);
+						Copy(fileSystemInfo.FullName, aimFilePath);
 					}
 					else
 					{
-						CopyFile(fileSystemInfo.FullName, empty);
+						CopyFile(fileSystemInfo.FullName, aimFilePath);
 					}
 				}
 			}
@@ -80,8 +51,8 @@ namespace Sytavex.Send
 			{
 				// A source that is not a directory is treated as a single file and copied into
 				// aimPath under its own name; a missing source ends up as a failed copy record.
-				empty = aimPath + ResourceStringCache.Lookup(1984734907) + directoryInfo.Name;
-				CopyFile(directoryInfo.FullName, empty);
+				aimFilePath = aimPath + ResourceStringCache.Lookup(1984734907) + directoryInfo.Name;
+				CopyFile(directoryInfo.FullName, aimFilePath);
 			}
 		}
 
@@ -141,10 +112,8 @@ namespace Sytavex.Send
 		{
 			// Entries are removed depth first because Directory.Delete without recursion throws on
 			// a non-empty directory.
-			Directory.GetFileSystemEntries(path);
 			string[] fileSystemEntries = Directory.GetFileSystemEntries(path);
-			string[] array = fileSystemEntries;
-			foreach (string text in array)
+			foreach (string text in fileSystemEntries)
 			{
 				if (File.Exists(text))
 				{
@@ -187,14 +156,12 @@ namespace Sytavex.Send
 			long num = 0L;
 			DirectoryInfo directoryInfo = new DirectoryInfo(path);
 			FileInfo[] files = directoryInfo.GetFiles();
-			FileInfo[] array = files;
-			foreach (FileInfo fileInfo in array)
+			foreach (FileInfo fileInfo in files)
 			{
 				num += fileInfo.Length;
 			}
 			DirectoryInfo[] directories = directoryInfo.GetDirectories();
-			DirectoryInfo[] array2 = directories;
-			foreach (DirectoryInfo directoryInfo2 in array2)
+			foreach (DirectoryInfo directoryInfo2 in directories)
 			{
 				num += GetDirSize(directoryInfo2.FullName);
 			}
@@ -248,11 +215,11 @@ namespace Sytavex.Send
 		public string ReadFileContent(string path)
 		{
 			StreamReader streamReader = null;
-			string empty = string.Empty;
+			string content = string.Empty;
 			try
 			{
 				streamReader = new StreamReader(path, Encoding.GetEncoding(ResourceStringCache.Lookup(1984734764)));
-				empty = streamReader.ReadToEnd();
+				content = streamReader.ReadToEnd();
 			}
 			catch
 			{
@@ -266,7 +233,7 @@ namespace Sytavex.Send
 					streamReader.Close();
 				}
 			}
-			return empty;
+			return content;
 		}
 
 		public void WriteFileContent(string path, string content)

@@ -178,7 +178,7 @@ namespace Sytavex.Send
         /// <returns></returns>
         private string DirOfStr(string serDirPath)
         {
-            return serDirPath = serDirPath.Replace('\\', '/').TrimEnd('/').TrimStart('/');
+            return serDirPath.Replace('\\', '/').TrimEnd('/').TrimStart('/');
         }
 
 
@@ -240,9 +240,7 @@ namespace Sytavex.Send
         /// <returns></returns>
         public string[] GetFilesDetailList(string path)
         {
-            string[] viDir = GetFilesList(path, WebRequestMethods.Ftp.ListDirectory);
-
-            return viDir;
+            return GetFilesList(path, WebRequestMethods.Ftp.ListDirectory);
         }
 
 
