@@ -12,10 +12,10 @@ using System.Runtime.Versioning;
 /// process lifetime.
 /// </summary>
 [SecuritySafeCritical]
-class d
+class StringEncoder
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
-    static d()
+    static StringEncoder()
     {
     }
     static byte[] key = { 0x01, 0x02, 0x03, 0x04 }
@@ -25,7 +25,7 @@ class d
     /// Each char is XORed with key[index % 4] and written as at least two hex digits, e.g. 'A'
     /// (0x41) ^ 0x01 = 0x40 gives "40"; chars above 0xFF give more than two digits.
     /// </summary>
-    internal static string j(string input)
+    internal static string Encode(string input)
     {
         StringBuilder builder;
         int index;
@@ -51,9 +51,9 @@ class d
 }
 
 
-public class g
+public class DelegateProxyResolver
 {
-    public static String m = "{FE3C441D-DF9D-407b-917D-0B4471A8296C}";
+    public static String Key = "{FE3C441D-DF9D-407b-917D-0B4471A8296C}";
     [Obfuscation]
     public static void dau(int proxyDelegateTypeToken)
     {
@@ -61,35 +61,35 @@ public class g
         try
         {
             // An unresolvable type token is ignored silently, leaving the delegate fields unset.
-            type = Type.GetTypeFromHandle(l.ResolveTypeHandle(0x02000001 + proxyDelegateTypeToken));
+            type = Type.GetTypeFromHandle(moduleHandle.ResolveTypeHandle(0x02000001 + proxyDelegateTypeToken));
         }
         catch
         {
             return;
         }
-        d(type);
+        ResolveDelegateFields(type);
     }
 
-    private static void d(Type type)
+    private static void ResolveDelegateFields(Type type)
     {
         foreach (FieldInfo f in type.GetFields(BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.GetField))
         {
-            string n = f.Name;
+            string fieldName = f.Name;
             bool isvirt = false;
             // A trailing '%' marks the target for callvirt instead of call; it is stripped before
             // the Base64 decode.
-            if (n.EndsWith("%"))
+            if (fieldName.EndsWith("%"))
             {
                 isvirt = true;
-                n = n.TrimEnd(new char[] { '%' });
+                fieldName = fieldName.TrimEnd(new char[] { '%' });
             }
             // Field names must be Base64 of at least four bytes; otherwise this throws outside any
             // catch.
-            uint token = BitConverter.ToUInt32(Convert.FromBase64String(n), 0);
+            uint token = BitConverter.ToUInt32(Convert.FromBase64String(fieldName), 0);
             MethodInfo mi;
             try
             {
-                mi = (MethodInfo)(MethodBase.GetMethodFromHandle(l.ResolveMethodHandle((int)token + 0xA000001)));
+                mi = (MethodInfo)MethodBase.GetMethodFromHandle(moduleHandle.ResolveMethodHandle((int)token + 0xA000001));
             }
             catch
             {
@@ -155,5 +155,5 @@ public class g
             catch { }
         }
     }
-    private static ModuleHandle l = Assembly.GetExecutingAssembly().GetModules()[0].ModuleHandle;
+    private static ModuleHandle moduleHandle = Assembly.GetExecutingAssembly().GetModules()[0].ModuleHandle;
 }
