@@ -42,7 +42,7 @@ namespace Sytavex.TeleSend.SQLServer
 				new SqlParameter("@Id", SqlDbType.Int, 4)
 			};
 			parameters[0].Value = Id;
-			return 0 < Convert.ToInt32(SqlHelper.ExecuteDataTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "proc_BeTimesSend_Exists", parameters).Rows.Count);
+			return 0 < SqlHelper.ExecuteDataTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "proc_BeTimesSend_Exists", parameters).Rows.Count;
 		}
 
 		public DataTable GetList()

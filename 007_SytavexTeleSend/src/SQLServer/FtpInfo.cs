@@ -44,7 +44,7 @@ namespace Sytavex.TeleSend.SQLServer
 				new SqlParameter("@ip", SqlDbType.NVarChar)
 			};
 			parameters[0].Value = ip;
-			return 0 < Convert.ToInt32(SqlHelper.ExecuteDataTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "proc_FtpInfo_Exists", parameters).Rows.Count);
+			return 0 < SqlHelper.ExecuteDataTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "proc_FtpInfo_Exists", parameters).Rows.Count;
 		}
 
 		public DataTable GetList()
