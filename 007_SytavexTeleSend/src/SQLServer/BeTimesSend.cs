@@ -84,7 +84,7 @@ namespace Sytavex.TeleSend.SQLServer
 			m_BeTimesSend.Id = Id;
 			if (0 < dataTable.Rows.Count)
 			{
-				if (int.TryParse(dataTable.Rows[0]["Chid"].ToString(), out var result))
+				if (int.TryParse(dataTable.Rows[0]["Chid"].ToString(), out _))
 				{
 					m_BeTimesSend.Chid = Convert.ToInt32(dataTable.Rows[0]["Chid"].ToString());
 				}

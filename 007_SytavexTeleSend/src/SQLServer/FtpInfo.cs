@@ -88,7 +88,7 @@ namespace Sytavex.TeleSend.SQLServer
 			{
 				m_FtpInfo.FtpName = dataTable.Rows[0]["FtpName"].ToString();
 				m_FtpInfo.FtpIp = dataTable.Rows[0]["FtpIp"].ToString();
-				if (int.TryParse(dataTable.Rows[0]["FtpPort"].ToString(), out var result))
+				if (int.TryParse(dataTable.Rows[0]["FtpPort"].ToString(), out _))
 				{
 					m_FtpInfo.FtpPort = Convert.ToInt32(dataTable.Rows[0]["FtpPort"].ToString());
 				}
