@@ -2,9 +2,9 @@
 /// Hidden strings of CommonModel/CustomFormField.cs (parameter and procedure names): not decoded here.
 /// Every call gives an empty string, so those calls fail where the name is used.
 /// </summary>
-internal class a
+internal class StringDecryptor
 {
-    internal static string f(string s)
+    internal static string Decrypt(string s)
     {
         return string.Empty;
     }

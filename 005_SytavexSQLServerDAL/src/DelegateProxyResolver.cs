@@ -1,16 +1,12 @@
 using System;
 
 
-using Sytavex.DALFactory;
-using System.Runtime.CompilerServices;
 using System.Reflection;
 using System.Reflection.Emit;
-using Sytavex.Common;
-using System.Security;
 
-public class d
+public class DelegateProxyResolver
 	{
-		public static string i = "{FE3C441D-DF9D-407b-917D-0B4471A8296C}";
+		public static string Key = "{FE3C441D-DF9D-407b-917D-0B4471A8296C}";
 		static ModuleHandle moduleHandle = Assembly.GetExecutingAssembly().GetModules()[0].ModuleHandle;
 		[Obfuscation]
 		public static void dau(int proxyDelegateTypeToken)
