@@ -17,9 +17,9 @@ public class DelegateProxyResolver
 				proxyDelegateType = Type.GetTypeFromHandle(moduleHandle.ResolveTypeHandle(0x2000001 + proxyDelegateTypeToken));
 			}
 			catch { return; }
-			foreach (FieldInfo pdf in proxyDelegateType.GetFields(BindingFlags.GetField | BindingFlags.NonPublic | BindingFlags.Static))
+			foreach (FieldInfo proxyDelegateField in proxyDelegateType.GetFields(BindingFlags.GetField | BindingFlags.NonPublic | BindingFlags.Static))
 			{
-				string sourceMethodString = pdf.Name;
+				string sourceMethodString = proxyDelegateField.Name;
 				bool isVirtualDelegate = false;
 				if (sourceMethodString.EndsWith("%")) { isVirtualDelegate = true; sourceMethodString = sourceMethodString.TrimEnd(new char[] { '%' }); }
 				uint sourceMethodToken = BitConverter.ToUInt32(Convert.FromBase64String(sourceMethodString), 0);
@@ -29,7 +29,7 @@ public class DelegateProxyResolver
 				Delegate proxyDelegate;
 				if (sourceMethod.IsStatic)
 				{
-					try { proxyDelegate = Delegate.CreateDelegate(pdf.FieldType, sourceMethod); }
+					try { proxyDelegate = Delegate.CreateDelegate(proxyDelegateField.FieldType, sourceMethod); }
 					catch (Exception) { continue; }
 				}
 				else
@@ -55,7 +55,7 @@ public class DelegateProxyResolver
 					try { proxyDelegate = dynamicMethod.CreateDelegate(proxyDelegateType); }
 					catch (Exception) { continue; }
 				}
-				try { pdf.SetValue(null, proxyDelegate); }
+				try { proxyDelegateField.SetValue(null, proxyDelegate); }
 				catch { }
 			}
 		}

@@ -52,13 +52,13 @@ namespace Sytavex.SQLServerDAL
             SqlParameter[] parameters = {
 					new SqlParameter("@lbCategoryId", SqlDbType.Int)};
             parameters[0].Value = lbCategoryId;
-            M_LbCategory dt = new M_LbCategory();
-            DataTable dt2 = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "sp_GetLabelCategoryInfo", parameters);
-            if (dt2.Rows.Count > 0)
+            M_LbCategory model = new M_LbCategory();
+            DataTable dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "sp_GetLabelCategoryInfo", parameters);
+            if (dt.Rows.Count > 0)
             {
-                dt.LbCategoryName = dt2.Rows[0]["LbCategoryName"].ToString();
-                dt.MsterId = dt2.Rows[0]["MsterId"].ToString();
-                return dt;
+                model.LbCategoryName = dt.Rows[0]["LbCategoryName"].ToString();
+                model.MsterId = dt.Rows[0]["MsterId"].ToString();
+                return model;
             }
             else
             {
@@ -93,10 +93,10 @@ namespace Sytavex.SQLServerDAL
                 dr["depth"] = depth;
 
                 //递归调用
-                int parentId1 = Utils.ObjToInt(row["lbCategoryId"]);
+                int childId = Utils.ObjToInt(row["lbCategoryId"]);
 
                 dt2.Rows.Add(dr);
-                this.GetListItem(parentId1, dt, depth + 1, dt2);
+                this.GetListItem(childId, dt, depth + 1, dt2);
             }
         }
 

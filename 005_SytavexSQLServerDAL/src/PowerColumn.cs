@@ -28,9 +28,9 @@ namespace Sytavex.SQLServerDAL
 			dt=SqlHelperHost.ExecuteDataTable(SqlHelperHost.ConnectionStringCms,CommandType.StoredProcedure, "procPowerColumn_GetModel", parameters);
 			if (dt.Rows.Count>0)
 			{
-                Sytavex.Model.M_PowerColumn dtt = new Sytavex.Model.M_PowerColumn();
-                dtt.ColumnErrorCodes = dt.Rows[0]["ColumnErrorCodes"].ToString();
-				return dtt;
+                Sytavex.Model.M_PowerColumn model = new Sytavex.Model.M_PowerColumn();
+                model.ColumnErrorCodes = dt.Rows[0]["ColumnErrorCodes"].ToString();
+				return model;
 			}
 			else
 			{

@@ -107,12 +107,12 @@ namespace Sytavex.SQLServerDAL
             foreach (DataRow row in rows)
             {
                 DataRow newrow = dt2.NewRow();
-                int ParentIDs = int.Parse(Utils.ObjectToStr(row["ID"]));
-                newrow["ID"] = ParentIDs;
+                int childId = int.Parse(Utils.ObjectToStr(row["ID"]));
+                newrow["ID"] = childId;
                 newrow["SName"] = row["SName"];
                 newrow["depth"] = depth;
                 dt2.Rows.Add(newrow);
-                GetListItem(ParentIDs, dt, depth + 1, dt2);
+                GetListItem(childId, dt, depth + 1, dt2);
             }
         }
 

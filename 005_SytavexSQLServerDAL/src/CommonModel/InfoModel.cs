@@ -73,20 +73,20 @@ namespace Sytavex.SQLServerDAL.CommonModel
 			    SqlParameter[] para={new SqlParameter("@ModelId",modelId)};
 			    DataTable dt=SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms,CommandType.StoredProcedure,"M_CMS_Content_Model_Exist",para);
 				if(dt!=null && dt.Rows.Count>0){
-					DataRow __dr=dt.Rows[0];
-					M_InfoModel __temp=new M_InfoModel();
-					__temp.ModelId= (int)__dr["ModelId"];
-					__temp.ModelName= __dr["ModelName"].ToString();
-					__temp.ModelDesc= __dr["ModelDesc"].ToString();
-					__temp.TableName= __dr["TableName"].ToString();
-					__temp.UploadPath= __dr["UploadPath"].ToString();
-					__temp.SpaceSize= __dr["SpaceSize"].ToString();
-					__temp.OrderId=(int)__dr["OrderId"];
-					__temp.SiteId=(int)__dr["SiteId"];
-					__temp.CreateTime=(DateTime)__dr["CreateTime"];
-					__temp.IsHtml=(bool)__dr["IsHtml"];
-					__temp.ModelHtml=(bool)__dr["ModelHtml"];
-					return __temp;
+					DataRow dr=dt.Rows[0];
+					M_InfoModel tempModel=new M_InfoModel();
+					tempModel.ModelId= (int)dr["ModelId"];
+					tempModel.ModelName= dr["ModelName"].ToString();
+					tempModel.ModelDesc= dr["ModelDesc"].ToString();
+					tempModel.TableName= dr["TableName"].ToString();
+					tempModel.UploadPath= dr["UploadPath"].ToString();
+					tempModel.SpaceSize= dr["SpaceSize"].ToString();
+					tempModel.OrderId=(int)dr["OrderId"];
+					tempModel.SiteId=(int)dr["SiteId"];
+					tempModel.CreateTime=(DateTime)dr["CreateTime"];
+					tempModel.IsHtml=(bool)dr["IsHtml"];
+					tempModel.ModelHtml=(bool)dr["ModelHtml"];
+					return tempModel;
 				}else{				   
 					return null;
 				}
@@ -375,10 +375,10 @@ namespace Sytavex.SQLServerDAL.CommonModel
             {                    
                 parameters[j] = new SqlParameter("@p" + j, dt.Rows[j]["FieldValue"]);                        
             }
-            int sss = Convert.ToInt32(SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringCms, CommandType.Text, strSql.ToString(), parameters));
+            int newId = Convert.ToInt32(SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringCms, CommandType.Text, strSql.ToString(), parameters));
             Sytavex.SQLServerDAL.CommonModel.PublicMethods.GetInfoModelTableColumn(dt);
             Sytavex.SQLServerDAL.CommonModel.PublicMethods.AddInfoModelTableColumn(dt);
-            return sss;
+            return newId;
         }
 
         private static string EscapeIdentifier(string name)

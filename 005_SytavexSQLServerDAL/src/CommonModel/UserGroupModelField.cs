@@ -45,8 +45,8 @@ SqlParameter[] parameters = new SqlParameter[]{
 new SqlParameter(("Lcqt123Xm"), SqlDbType.Int)
 };
 parameters[0].Value = ModelId;
-DataTable emptyValue = CommonModelDALHelper.RunProcedureDT(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, ("Lcqt12YkrtOG"), parameters);
-return emptyValue;
+DataTable dt = CommonModelDALHelper.RunProcedureDT(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, ("Lcqt12YkrtOG"), parameters);
+return dt;
 }
 
 		public DataTable GetList(int ModelId)
@@ -55,8 +55,8 @@ SqlParameter[] parameters = new SqlParameter[]{
 new SqlParameter(("Lcqt123Xm"), SqlDbType.Int)
 };
 parameters[0].Value = ModelId;
-DataTable emptyValue = CommonModelDALHelper.RunProcedureDT(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, ("Lcqt12YUSVbF"), parameters);
-return emptyValue;
+DataTable dt = CommonModelDALHelper.RunProcedureDT(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, ("Lcqt12YUSVbF"), parameters);
+return dt;
 }
 
 		public M_UserGroupModelField GetModel(int FieldId)
@@ -66,65 +66,65 @@ new SqlParameter(("Lcqt123Xm"), SqlDbType.Int,4),
 new SqlParameter(("Lcqt123ocKZbn"), SqlDbType.Int,4)};
 parameters[0].Value = FieldId;
 parameters[1].Value = 1;
-M_UserGroupModelField emptyValue = new M_UserGroupModelField();
+M_UserGroupModelField model = new M_UserGroupModelField();
 DataSet ds = CommonModelDALHelper.RunProcedureTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, ("Lcqt12CLGvxi"), parameters);
-emptyValue.FieldId = FieldId;
+model.FieldId = FieldId;
 if(ds.Tables[0].Rows.Count>0)
 {
 if(ds.Tables[0].Rows[0]["Lcqt123jnJPTZ"].ToString()!=(""))
 {
-emptyValue.ModelId = Convert.ToInt32(ds.Tables[0].Rows[0]["Lcqt123jnJPTZ"].ToString());
+model.ModelId = Convert.ToInt32(ds.Tables[0].Rows[0]["Lcqt123jnJPTZ"].ToString());
 }
-emptyValue.Name = ds.Tables[0].Rows[0]["Lcqt123zYymQ"].ToString();
-emptyValue.Title = ds.Tables[0].Rows[0]["Lcqt12gDqphMN"].ToString();
-emptyValue.Tips = ds.Tables[0].Rows[0]["Lcqt123UYIwur"].ToString();
+model.Name = ds.Tables[0].Rows[0]["Lcqt123zYymQ"].ToString();
+model.Title = ds.Tables[0].Rows[0]["Lcqt12gDqphMN"].ToString();
+model.Tips = ds.Tables[0].Rows[0]["Lcqt123UYIwur"].ToString();
 if(ds.Tables[0].Rows[0]["Lcqt12FIDhYd"].ToString()!=("1"))
 {
 if(StringHelper.InArrayString(ds.Tables[0].Rows[0]["Lcqt12FIDhYd"].ToString(),("1"))||StringHelper.InArrayString(ds.Tables[0].Rows[0]["Lcqt12FIDhYd"].ToString().ToLower(),("true")))
 {
-emptyValue.Required = true;
+model.Required = true;
 }
 else
-emptyValue.Required = false;
+model.Required = false;
 }
 if(ds.Tables[0].Rows[0]["cck9uYOX"].ToString()!=("1"))
 {
 if(StringHelper.InArrayString(ds.Tables[0].Rows[0]["cck9uYOX"].ToString(),("1"))||StringHelper.InArrayString(ds.Tables[0].Rows[0]["cck9uYOX"].ToString().ToLower(),("true")))
 {
-emptyValue.IsUsed = true;
+model.IsUsed = true;
 }
 else
-emptyValue.IsUsed = false;
+model.IsUsed = false;
 }
-emptyValue.DefaultValue = ds.Tables[0].Rows[0]["Lcqt12Y9tqTx"].ToString();
-emptyValue.Explain = ds.Tables[0].Rows[0]["Explain"].ToString();
+model.DefaultValue = ds.Tables[0].Rows[0]["Lcqt12Y9tqTx"].ToString();
+model.Explain = ds.Tables[0].Rows[0]["Explain"].ToString();
 if(ds.Tables[0].Rows[0]["Lcqt12bsZQqt"].ToString()!=(""))
 {
-emptyValue.MaxLength = Convert.ToInt32(ds.Tables[0].Rows[0]["Lcqt12bsZQqt"].ToString());
+model.MaxLength = Convert.ToInt32(ds.Tables[0].Rows[0]["Lcqt12bsZQqt"].ToString());
 }
 if(ds.Tables[0].Rows[0]["Lcqt123Vxzqcs"].ToString()!=("1"))
 {
 if(StringHelper.InArrayString(ds.Tables[0].Rows[0]["Lcqt123Vxzqcs"].ToString(),("1"))||StringHelper.InArrayString(ds.Tables[0].Rows[0]["Lcqt123Vxzqcs"].ToString().ToLower(),("true")))
 {
-emptyValue.Retract = true;
+model.Retract = true;
 }
 else
-emptyValue.Retract = false;
+model.Retract = false;
 }
 if(ds.Tables[0].Rows[0]["Lcqt123natHKy"].ToString()!=("1"))
 {
 if(StringHelper.InArrayString(ds.Tables[0].Rows[0]["Lcqt123natHKy"].ToString(),("1"))||StringHelper.InArrayString(ds.Tables[0].Rows[0]["Lcqt123natHKy"].ToString().ToLower(),("true")))
 {
-emptyValue.IsSearch = true;
+model.IsSearch = true;
 }
 else
-emptyValue.IsSearch = false;
+model.IsSearch = false;
 }
 if(ds.Tables[0].Rows[0]["Lcqt15U7Ygfn"].ToString()!=("0"))
 {
-emptyValue.Items = ConvertHelper.ToText(ds.Tables[0].Rows[0]["Lcqt12BosFUA"].ToString());
+model.Items = ConvertHelper.ToText(ds.Tables[0].Rows[0]["Lcqt12BosFUA"].ToString());
 }
-return emptyValue;
+return model;
 }
 return null;
 }
@@ -135,8 +135,8 @@ SqlParameter[] parameters = new SqlParameter[]{
 new SqlParameter(("Lcqt123Xm"), SqlDbType.Int)
 };
 parameters[0].Value = ModelId;
-DataTable emptyValue = CommonModelDALHelper.RunProcedureDT(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, ("Lcqt12B2Q9aV"), parameters);
-return emptyValue;
+DataTable dt = CommonModelDALHelper.RunProcedureDT(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, ("Lcqt12B2Q9aV"), parameters);
+return dt;
 }
 
 		public DataTable GetTitleList(int ModelId)
@@ -145,8 +145,8 @@ SqlParameter[] parameters = new SqlParameter[]{
 new SqlParameter(("Lcqt123Xm"), SqlDbType.Int)
 };
 parameters[0].Value = ModelId;
-DataTable emptyValue = CommonModelDALHelper.RunProcedureDT(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, ("Lcqt12wByTi8"), parameters);
-return emptyValue;
+DataTable dt = CommonModelDALHelper.RunProcedureDT(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, ("Lcqt12wByTi8"), parameters);
+return dt;
 }
 
 		public void MoveField(int ModelId, int FieldId, string MoveType)
