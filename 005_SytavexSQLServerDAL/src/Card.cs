@@ -179,8 +179,7 @@ namespace Sytavex.SQLServerDAL
             paras[2].Direction = ParameterDirection.Output;
             paras[2].Value = "0";
             paras[3].Value = whereString;
-            DataTable _dt = new DataTable("CMS_Card");
-            _dt = SqlHelperHost.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "CP_Card_List", paras);
+            DataTable _dt = SqlHelperHost.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "CP_Card_List", paras);
             DataSet ds = new DataSet();
             if (_dt != null)
             {

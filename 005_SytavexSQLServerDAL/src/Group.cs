@@ -28,7 +28,7 @@ namespace Sytavex.SQLServerDAL
         /// </summary>
         public DataTable GetAdminGroupList()
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             SqlParameter[] parameters = {
                   new SqlParameter("@IsAdmin",SqlDbType.Int)
             };

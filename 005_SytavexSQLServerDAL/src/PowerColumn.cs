@@ -20,7 +20,7 @@ namespace Sytavex.SQLServerDAL
 		/// </summary>
 		public Sytavex.Model.M_PowerColumn GetModel(int id)
 		{
-			System.Data.DataTable dt = new System.Data.DataTable();
+			System.Data.DataTable dt;
 			SqlParameter[] parameters = {
 					new SqlParameter("@Id", SqlDbType.Int)			};
 			parameters[0].Value = id;

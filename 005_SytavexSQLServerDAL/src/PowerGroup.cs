@@ -18,8 +18,7 @@ namespace Sytavex.SQLServerDAL
                 new SqlParameter("@SQLString",SqlDbType.Int)
             };
             parameters[0].Value = 8;
-            DataTable tb = new DataTable();
-            tb = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "PowerList", parameters);
+            DataTable tb = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "PowerList", parameters);
             return tb;
         }
 
@@ -82,8 +81,7 @@ namespace Sytavex.SQLServerDAL
                 new SqlParameter("@SQLString",SqlDbType.Int)
             };
             parameters[0].Value = 1;
-            DataTable tb = new DataTable();
-            tb = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "PowerList", parameters);
+            DataTable tb = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "PowerList", parameters);
             return tb;
         }
 
@@ -96,8 +94,7 @@ namespace Sytavex.SQLServerDAL
                 new SqlParameter("@SQLString",SqlDbType.Int)
             };
             parameters[0].Value = 6;
-            DataTable tb = new DataTable();
-            tb = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "PowerList", parameters);
+            DataTable tb = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "PowerList", parameters);
             return tb;
         }
 
@@ -110,8 +107,7 @@ namespace Sytavex.SQLServerDAL
                 new SqlParameter("@SQLString",SqlDbType.Int)
             };
             parameters[0].Value = 7;
-            DataTable tb = new DataTable();
-            tb = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "PowerList", parameters);
+            DataTable tb = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "PowerList", parameters);
             return tb;
         }
         /// <summary>
@@ -126,8 +122,7 @@ namespace Sytavex.SQLServerDAL
             };
             parameters[0].Value = 5;
             parameters[1].Value = PowerId;
-            DataTable tb = new DataTable();
-            tb = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "PowerList", parameters);
+            DataTable tb = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "PowerList", parameters);
             if (tb.Rows.Count > 0)
             {
                 M_PowerGroup model = new M_PowerGroup()

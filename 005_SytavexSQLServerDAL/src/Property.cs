@@ -278,7 +278,7 @@ namespace Sytavex.SQLServerDAL
         {
             SqlParameter parameters = new SqlParameter("@subIdStr", SqlDbType.NVarChar);
             parameters.Value = subIdStr;
-            DataTable dt = new DataTable();
+            DataTable dt;
             if (siteid == 0)
             {
                  dt = SqlHelper.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "Sytavex_GetAllSubProperty", parameters);
@@ -308,7 +308,7 @@ namespace Sytavex.SQLServerDAL
 
         public DataTable GetList(int siteid,int siteid1)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             if (siteid == 0)
             {
                 dt = SqlHelper.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "Sytavex_GetPropertyList");
@@ -328,7 +328,7 @@ namespace Sytavex.SQLServerDAL
         {
             SqlParameter parameters = new SqlParameter("@parentId", SqlDbType.Int);
             parameters.Value = parentId;
-            DataTable dt = new DataTable();
+            DataTable dt;
             if (siteid == "0")
             {
                  dt = SqlHelper.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "Sytavex_GetPropertyBoardList", parameters);

@@ -227,8 +227,7 @@ namespace Sytavex.SQLServerDAL
             parmes[0].Value = selectType;
             parmes[1].Value = parentId;
 
-            DataTable dt = new DataTable("Cms_Special");
-            dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "Cms_Special_List", parmes);
+            DataTable dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "Cms_Special_List", parmes);
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {

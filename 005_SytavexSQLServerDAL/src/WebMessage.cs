@@ -174,8 +174,7 @@ namespace Sytavex.SQLServerDAL
             if (DelTypeId == 4)
             {
                 string StrTerm = GetDelType(WMId, UserId);
-                Sytavex.Model.M_WebMessage model = new Sytavex.Model.M_WebMessage();
-                model = Show(WMId, UserId);
+                Sytavex.Model.M_WebMessage model = Show(WMId, UserId);
                 if (model.LifeId == 2 || model.DelStatus == 2 || (model.SendId == model.ReceiverId && model.LifeId == 1 && model.DelStatus == 1))
                 {
                     strSql.Append("update Galretec_Web_Message set Status=0");

@@ -97,14 +97,13 @@ namespace Sytavex.SQLServerDAL.CommonModel
 
         public DataTable GetAll()
         {
-            DataTable dt=new DataTable();
-            dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "P_CommonModel_CustomForm_GetAll");
+            DataTable dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "P_CommonModel_CustomForm_GetAll");
             return dt;
         }
 
         public DataTable GetAll(int siteId)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             if (siteId == 0)
                 dt = SqlHelperHost.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "P_CommonModel_CustomForm_GetAll", new SqlParameter[0]);
             else
@@ -122,8 +121,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
                 new SqlParameter("@TableName",TableName),
                 new SqlParameter("@UId",UId)
             };
-            DataTable dt = new DataTable();
-            dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "P_CommonModel_CustomForm_GetFormSubmit", paramList);
+            DataTable dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure, "P_CommonModel_CustomForm_GetFormSubmit", paramList);
             return dt;
         }
        

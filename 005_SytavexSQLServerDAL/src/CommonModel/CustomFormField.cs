@@ -78,7 +78,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
 		{
 			SqlParameter[] commandParameters = new SqlParameter[] { new SqlParameter(StringDecryptor.Decrypt("Á²¹Ê"), SqlDbType.Int) };
 			commandParameters[0].Value = CustomFormId;
-			DataTable table = new DataTable();
+			DataTable table;
 			bool flag = siteId == 0;
 			if (flag)
 			{

@@ -95,7 +95,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
         public M_InfoModel GetModel(int modelId, int siteId)
         {
             SqlParameter[] para = { new SqlParameter("@ModelId", modelId) };
-            DataTable dt = new DataTable();
+            DataTable dt;
             if (siteId == 0)
             {
                 dt = Sytavex.Conn.SqlHelperHost.SqlHelperHost.ExecuteTable(Sytavex.Conn.SqlHelperHost.SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "M_CMS_Content_Model_Exist", para);

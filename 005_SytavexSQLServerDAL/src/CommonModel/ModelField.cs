@@ -197,7 +197,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
             SqlParameter[] parameters = {
 					new SqlParameter("@ModelId", SqlDbType.Int)			};
             parameters[0].Value = ModelId;
-            DataTable dt=new DataTable();
+            DataTable dt;
             if (siteId == 0)
             {
                dt = SqlHelperHost.SqlHelperHost.ExecuteTable(SqlHelperHost.SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure,
@@ -253,7 +253,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
             SqlParameter[] parameters = {
 					new SqlParameter("@ModelId", SqlDbType.Int)			};
             parameters[0].Value = ModelId;
-            DataTable dt=new DataTable();
+            DataTable dt;
             if (siteId == 0)
             {
                 dt = SqlHelperHost.SqlHelperHost.ExecuteTable(SqlHelperHost.SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure,
@@ -383,9 +383,8 @@ namespace Sytavex.SQLServerDAL.CommonModel
             SqlParameter[] parameters = {
 					new SqlParameter("@FieldStr", SqlDbType.NVarChar)};
             parameters[0].Value = FieldStr;
-            DataTable dt = new DataTable();
 
-            dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure,
+            DataTable dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure,
                 "M_C_ModelField_GetListInField", parameters);
             if (dt.Rows.Count > 0)
             {
@@ -424,8 +423,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
             SqlParameter[] parameters = {
 					new SqlParameter("@TableName", SqlDbType.NVarChar)		};
             parameters[0].Value = TableName;
-            DataTable dt=new DataTable();
-            dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure,
+            DataTable dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure,
                 "M_C_ModelField_GetTableAllField", parameters);
 
             return dt;
@@ -438,8 +436,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
             SqlParameter[] parameters = {
 					new SqlParameter("@TableName", SqlDbType.NVarChar)};
             parameters[0].Value = TableName;
-            DataTable dt = new DataTable();
-            dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure,
+            DataTable dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure,
                 "M_C_ModelField_GetTableAllFieldAndType", parameters);
             if (dt.Rows.Count > 0)
             {
@@ -475,7 +472,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"exec M_C_Model_GetModelTableField '" + ModelId.ToString() + @"'");
-            DataTable dt=new DataTable();
+            DataTable dt;
             if (siteId == 0)
             {
                dt = SqlHelperHost.SqlHelperHost.ExecuteTable(SqlHelperHost.SqlHelperHost.ConnectionStringCms, CommandType.Text, strSql.ToString());
@@ -503,8 +500,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
 					new SqlParameter("@FieldName", SqlDbType.NVarChar)};
             parameters[0].Value = TableName;
             parameters[1].Value = FieldName;
-            DataTable dt = new DataTable();
-            dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure,
+            DataTable dt = SqlHelper.ExecuteTable(SqlHelper.ConnectionStringCms, CommandType.StoredProcedure,
                 "M_C_ModelField_IsNotField", parameters);
             if (dt.Rows.Count > 0)
             {
@@ -525,7 +521,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
 					new SqlParameter("@FieldName", SqlDbType.NVarChar)};
             parameters[0].Value = TableName;
             parameters[1].Value = FieldName;
-            DataTable dt = new DataTable();
+            DataTable dt;
             if (siteId == 0)
             {
                 dt = SqlHelperHost.SqlHelperHost.ExecuteTable(SqlHelperHost.SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure,

@@ -56,8 +56,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
         public DataTable DataBaseTypeSql(string LinkPath, string DataBaseType, string sql)
         {
             SqlRun sqlrun = new SqlRun(LinkPath, DataBaseType);
-            DataTable dt = null;
-            dt = sqlrun.RunSqlDs(sql, DataBaseType).Tables[0];
+            DataTable dt = sqlrun.RunSqlDs(sql, DataBaseType).Tables[0];
             return dt;
         }
 
