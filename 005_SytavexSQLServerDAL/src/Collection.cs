@@ -223,10 +223,10 @@ namespace Sytavex.SQLServerDAL
                 model.ContentDel = dt.Rows[0]["ContentDel"].ToString();
                 if (dt.Rows[0]["ContentFilter"].ToString() != "")
                 {
-                    model.ContentFilter = Convert.ToString(dt.Rows[0]["ContentFilter"].ToString());
+                    model.ContentFilter = dt.Rows[0]["ContentFilter"].ToString();
                 }
-                model.ListEndCode = (string)dt.Rows[0]["ListEndCode"].ToString();
-                model.ComplexityFilterRule = (string)dt.Rows[0]["ComplexityFilterRule"].ToString();
+                model.ListEndCode = dt.Rows[0]["ListEndCode"].ToString();
+                model.ComplexityFilterRule = dt.Rows[0]["ComplexityFilterRule"].ToString();
                 if (dt.Rows[0]["State"].ToString() != "")
                 {
                     model.State = int.Parse(dt.Rows[0]["State"].ToString());

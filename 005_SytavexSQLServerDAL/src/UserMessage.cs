@@ -59,7 +59,7 @@ namespace Sytavex.SQLServerDAL
                   new SqlParameter("@ReceiverId",userId)
             };
             DataTable dt= SqlHelperHost.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "KS_UserMessage_Get", parameters);
-            if (Convert.ToInt32(dt.Rows.Count) > 0)
+            if (dt.Rows.Count > 0)
                 return dt.Rows[0];
             else
                 return null;

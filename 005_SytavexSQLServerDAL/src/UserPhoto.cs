@@ -58,7 +58,7 @@ namespace Sytavex.SQLServerDAL
            };
             DataTable dt = SqlHelperHost.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "KS_UserPhoto_GetById", parms);
             M_UserPhoto model = new M_UserPhoto();
-            if (int.Parse(dt.Rows.Count.ToString()) > 0)
+            if (dt.Rows.Count > 0)
             {
                 model.FileName=string.IsNullOrEmpty(dt.Rows[0]["FileName"].ToString())?"":dt.Rows[0]["FileName"].ToString();
                 model.DirPath = dt.Rows[0]["DirPath"].ToString();

@@ -28,7 +28,6 @@ namespace Sytavex.SQLServerDAL
         public string GetDelType(int WMId, int UserId)
         {
             string strTerm = "";
-            Sytavex.Model.M_WebMessage model = new Sytavex.Model.M_WebMessage();
             if (Show(WMId, UserId).ReceiverId == UserId)
                 strTerm = " Status=1 ";
             else

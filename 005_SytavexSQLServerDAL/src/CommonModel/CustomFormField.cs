@@ -79,8 +79,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
 			SqlParameter[] commandParameters = new SqlParameter[] { new SqlParameter(StringDecryptor.Decrypt("Á²¹Ê"), SqlDbType.Int) };
 			commandParameters[0].Value = CustomFormId;
 			DataTable table;
-			bool flag = siteId == 0;
-			if (flag)
+			if (siteId == 0)
 			{
 				table = Sytavex.Conn.SqlHelperHost.SqlHelperHost.ExecuteTable(Sytavex.Conn.SqlHelperHost.SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, StringDecryptor.Decrypt("¼³ÎÊ"), commandParameters);
 			}
@@ -111,8 +110,7 @@ namespace Sytavex.SQLServerDAL.CommonModel
 			field.Name = set.Tables[0].Rows[0][StringDecryptor.Decrypt("Á²ÂÊ")].ToString();
 			field.FieldName = set.Tables[0].Rows[0][StringDecryptor.Decrypt("Á²ÚÊ")].ToString();
 			field.InfoTitle = set.Tables[0].Rows[0][StringDecryptor.Decrypt("Á²©Ê")].ToString();
-			bool flag = set.Tables[0].Rows[0][StringDecryptor.Decrypt("Á¼ÜÊ")].ToString() != StringDecryptor.Decrypt("");
-			if (flag)
+			if (set.Tables[0].Rows[0][StringDecryptor.Decrypt("Á¼ÜÊ")].ToString() != StringDecryptor.Decrypt(""))
 			{
 				if ((set.Tables[0].Rows[0][StringDecryptor.Decrypt("Á¼ÜÊ")].ToString() == StringDecryptor.Decrypt("")) || (set.Tables[0].Rows[0][StringDecryptor.Decrypt("Á¼ÜÊ")].ToString().ToLower() == StringDecryptor.Decrypt("")))
 				{

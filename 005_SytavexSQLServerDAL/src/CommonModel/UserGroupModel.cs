@@ -56,12 +56,12 @@ namespace Sytavex.SQLServerDAL
                 {
                     if ((dt.Columns.Count - 1) == i)
                     {
-                        ZhiDuan = ZhiDuan + QuoteName(dt.Columns[i].ColumnName.ToString().Trim());
+                        ZhiDuan = ZhiDuan + QuoteName(dt.Columns[i].ColumnName.Trim());
                         ZhiZhi = ZhiZhi + "@p" + i;
                     }
                     else
                     {
-                        ZhiDuan = ZhiDuan + QuoteName(dt.Columns[i].ColumnName.ToString().Trim()) + ",";
+                        ZhiDuan = ZhiDuan + QuoteName(dt.Columns[i].ColumnName.Trim()) + ",";
                         ZhiZhi = ZhiZhi + "@p" + i + ",";
                     }
                 }
