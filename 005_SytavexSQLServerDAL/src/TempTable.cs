@@ -126,11 +126,11 @@ namespace Sytavex.SQLServerDAL
             SqlParameter[] parameters = {
 					new SqlParameter("@idStr", SqlDbType.NVarChar)};
             parameters[0].Value = idStr;
-            DataTable ds = SqlHelperHost.ExecuteDataTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "Proc_TempTable_GetList", parameters);
-            bool hasRows = ds.Rows.Count > 0 && int.Parse(ds.Rows[0][0].ToString()) > 0;
+            DataTable dt = SqlHelperHost.ExecuteDataTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "Proc_TempTable_GetList", parameters);
+            bool hasRows = dt.Rows.Count > 0 && int.Parse(dt.Rows[0][0].ToString()) > 0;
             if(hasRows)
             {
-                return ds;
+                return dt;
             }
             return null;
         }
@@ -151,9 +151,9 @@ namespace Sytavex.SQLServerDAL
             parameters[1].Value = pageSize;
             parameters[2].Value = 0;
             parameters[2].Direction = ParameterDirection.Output;
-            DataTable ds = SqlHelperHost.ExecuteDataTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "Proc_TempTable_GetList", parameters);
+            DataTable dt = SqlHelperHost.ExecuteDataTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "Proc_TempTable_GetList", parameters);
             recordCount = int.Parse(parameters[2].Value.ToString());
-            return ds;
+            return dt;
         }
 
         /// <summary>

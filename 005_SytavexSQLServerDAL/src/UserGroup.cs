@@ -91,28 +91,28 @@ namespace Sytavex.SQLServerDAL
             prams[0].Value = UserGroupId;
             prams[1].Value = 4;
             M_UserGroup model = new M_UserGroup();
-            DataSet dt = SqlHelperHost.ExecuteDataSet(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "UserGroup_Manage", prams);
+            DataSet ds = SqlHelperHost.ExecuteDataSet(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "UserGroup_Manage", prams);
             model.Id = UserGroupId;
-            if (dt.Tables[0].Rows.Count > 0)
+            if (ds.Tables[0].Rows.Count > 0)
             {
-                model.GroupName = dt.Tables[0].Rows[0]["GroupName"].ToString();
-                model.GroupParent = dt.Tables[0].Rows[0]["GroupParent"].ToString();
-                if (dt.Tables[0].Rows[0]["IsSystem"].ToString() != "")
+                model.GroupName = ds.Tables[0].Rows[0]["GroupName"].ToString();
+                model.GroupParent = ds.Tables[0].Rows[0]["GroupParent"].ToString();
+                if (ds.Tables[0].Rows[0]["IsSystem"].ToString() != "")
                 {
-                    model.IsSystem = Convert.ToInt32(dt.Tables[0].Rows[0]["IsSystem"].ToString());
+                    model.IsSystem = Convert.ToInt32(ds.Tables[0].Rows[0]["IsSystem"].ToString());
                 }
-                model.Description = dt.Tables[0].Rows[0]["Description"].ToString();
-                model.GroupPower = dt.Tables[0].Rows[0]["GroupPower"].ToString();
-                if (dt.Tables[0].Rows[0]["UserNums"].ToString() != "")
+                model.Description = ds.Tables[0].Rows[0]["Description"].ToString();
+                model.GroupPower = ds.Tables[0].Rows[0]["GroupPower"].ToString();
+                if (ds.Tables[0].Rows[0]["UserNums"].ToString() != "")
                 {
-                    model.UserNums = Convert.ToInt32(dt.Tables[0].Rows[0]["UserNums"].ToString());
+                    model.UserNums = Convert.ToInt32(ds.Tables[0].Rows[0]["UserNums"].ToString());
                 }
-                model.GroupPic = dt.Tables[0].Rows[0]["GroupPic"].ToString();
-                model.GroupRoom = dt.Tables[0].Rows[0]["GroupRoom"].ToString();
-                model.GroupInfo = dt.Tables[0].Rows[0]["GroupInfo"].ToString();
-                if (dt.Tables[0].Rows[0]["CreateDate"].ToString() != "")
+                model.GroupPic = ds.Tables[0].Rows[0]["GroupPic"].ToString();
+                model.GroupRoom = ds.Tables[0].Rows[0]["GroupRoom"].ToString();
+                model.GroupInfo = ds.Tables[0].Rows[0]["GroupInfo"].ToString();
+                if (ds.Tables[0].Rows[0]["CreateDate"].ToString() != "")
                 {
-                    model.CreateDate = Convert.ToDateTime(dt.Tables[0].Rows[0]["CreateDate"].ToString());
+                    model.CreateDate = Convert.ToDateTime(ds.Tables[0].Rows[0]["CreateDate"].ToString());
                 }
                 return model;
             }

@@ -104,8 +104,8 @@ namespace Sytavex.SQLServerDAL
             /// </summary>
             public DataTable GetAll()
             {
-                DataTable ds = SqlHelperHost.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure,"Sytavex_usp_UserGroup_GetAll");
-                return ds;
+                DataTable dt = SqlHelperHost.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure,"Sytavex_usp_UserGroup_GetAll");
+                return dt;
             }
             public M_UserGroupModel GetModel(int Id)
             {
@@ -166,8 +166,8 @@ namespace Sytavex.SQLServerDAL
                 SqlParameter[] parameters = {
 					new SqlParameter("@ModelId", ModelId)
 			    };
-                DataTable ds = SqlHelperHost.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "Sytavex_mscs_UserGroupModelField_GetTextType", parameters);
-                return ds;
+                DataTable dt = SqlHelperHost.ExecuteTable(SqlHelperHost.ConnectionStringCms, CommandType.StoredProcedure, "Sytavex_mscs_UserGroupModelField_GetTextType", parameters);
+                return dt;
             }
             public void Update(M_UserGroupModel model)
             {
