@@ -5,7 +5,7 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/services.sh
-dotnet build 008_part/SytavexService.csproj -v q -nologo >/dev/null
+dotnet build SytavexService/SytavexService.csproj -v q -nologo >/dev/null
 dotnet build stubs/ServiceHost/ServiceHost.csproj -v q -nologo >/dev/null
 export MONO_IOMAP=all
-exec mono stubs/ServiceHost/bin/Debug/net48/ServiceHost.exe 008_part/bin/Debug/net48/SytavexService.exe
+exec mono stubs/ServiceHost/bin/Debug/net48/ServiceHost.exe SytavexService/bin/Debug/net48/SytavexService.exe

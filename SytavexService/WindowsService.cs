@@ -33,7 +33,6 @@ public sealed class TaskDispatcher {
 				// least five seconds.
 				int taskId = int.Parse(table.Rows[0][StringLookup.GetString(-1576095752)].ToString());
 				int executeId = int.Parse(table.Rows[0][StringLookup.GetString(-1576095763)].ToString());
-				task = new Sytavex.TeleSend.Model.M_Task();
 				task = taskBll.GetModel(taskId);
 				int taskType = int.Parse(table.Rows[0][StringLookup.GetString(-1576095770)].ToString());
 				// A type other than 0 or 1 is never removed from the queue, so that row is picked
@@ -97,7 +96,7 @@ internal sealed class WindowsService : ServiceBase {
 [RunInstaller(true)]
 public sealed class ProjectInstaller : Installer {
 	private System.ServiceProcess.ServiceInstaller serviceInstaller;
-	private System.ServiceProcess.ServiceProcessInstaller service;
+	private System.ServiceProcess.ServiceProcessInstaller serviceProcessInstaller;
 	private System.ComponentModel.IContainer components = null;
 	public ProjectInstaller() {
 		this.InitializeComponent();
@@ -110,14 +109,14 @@ public sealed class ProjectInstaller : Installer {
 		base.Dispose(disposing);
 	}
 	private void InitializeComponent() {
-		this.service = new System.ServiceProcess.ServiceProcessInstaller();
+		this.serviceProcessInstaller = new System.ServiceProcess.ServiceProcessInstaller();
 		this.serviceInstaller = new System.ServiceProcess.ServiceInstaller();
 		//
 		// serviceProcessInstaller
 		//
-		this.service.Account = System.ServiceProcess.ServiceAccount.LocalSystem;
-		this.service.Password = null;
-		this.service.Username = null;
+		this.serviceProcessInstaller.Account = System.ServiceProcess.ServiceAccount.LocalSystem;
+		this.serviceProcessInstaller.Password = null;
+		this.serviceProcessInstaller.Username = null;
 		//
 		// serviceInstaller
 		//
@@ -127,6 +126,6 @@ public sealed class ProjectInstaller : Installer {
 		//
 		// ProjectInstaller
 		//
-		this.Installers.AddRange(new System.Configuration.Install.Installer[] { this.service, this.serviceInstaller });
+		this.Installers.AddRange(new System.Configuration.Install.Installer[] { this.serviceProcessInstaller, this.serviceInstaller });
 	}
 }
