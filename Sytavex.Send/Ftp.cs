@@ -64,14 +64,12 @@ namespace Sytavex.Send
             //去掉前面的 ‘/’ 和 '\'
             string temp = dirPath.Replace('\\', '/');
             // TrimStart and TrimEnd remove every repeated slash, so "//a/b//" becomes "a/b".
-            bool result = temp.StartsWith("/");
-            if (result)
+            if (temp.StartsWith("/"))
             {
                 temp = temp.TrimStart(new char[] { '/' });
             }
             //去掉后面的 ‘/’
-            result = temp.EndsWith("/");
-            if (result)
+            if (temp.EndsWith("/"))
             {
                 temp = temp.TrimEnd(new char[] { '/' });
             }
