@@ -227,7 +227,6 @@ namespace NetCheck {
 	protected void Button_ZDY_Click(object sender, EventArgs e)
 	{
 		string objectVer;string isObject;
-		objectVer = string.Empty;
 		CheckObject(TextBox_ZDY.Text, out isObject, out objectVer);
 		Label_ZDY.Text = ((isObject + StringCipher.Decode("Ï")) + objectVer);
 	}
