@@ -9,7 +9,7 @@ namespace Sytavex.Tests
 {
     /// <summary>
     /// CMS content models (005 CommonModel) through their DALFactory interfaces, on db/50_models.sql.
-    /// CustomFormField names its procedures through hidden strings (a.f) and is not tested.
+    /// CustomFormField names its procedures through hidden strings (StringDecryptor.Decrypt) and is not tested.
     /// </summary>
     public class CmsModelsTests
     {
